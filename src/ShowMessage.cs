@@ -1,0 +1,29 @@
+using UnityEngine;
+
+/// <summary>
+/// A line of text shown for two seconds.
+/// </summary>
+public class ShowMessage : MonoBehaviour {
+
+    public static ShowMessage msg;
+    public UILabel label;
+
+    void Awake()
+    {
+        msg = this;
+        label.gameObject.SetActive(false);
+    }
+
+    public void showMsg(string text)
+    {
+        Debug.Log("ShowMessage:" + text);
+        label.text = text;
+        label.gameObject.SetActive(true);
+        Invoke("HideMsg", 2f);
+    }
+
+    void HideMsg()
+    {
+        label.gameObject.SetActive(false);
+    }
+}
