@@ -18,6 +18,7 @@ public class GameSoundResR : MonoBehaviour {
     void Start()
     {
         gameSoundRes = this;
+        GameR.gameSoundRes = this;
 
         // There are two sources, so click sounds on commonAudio and event sounds on commonAudio2
         // do not cut each other off. Any Play call on the same source replaces the clip that is

@@ -6,6 +6,15 @@ using UnityEngine;
 /// </summary>
 public class ModeManager {
 
+    // The level table, from level 1 (later levels play the last row): zombies, medium bosses, bosses,
+    // crystal blood, hostages, bombs, seconds for the hostages or the bombs.
+    static int[][] levels = {
+        new int[] { 3, 0, 0, 300, 1, 1, 90 },
+        new int[] { 5, 1, 0, 400, 2, 2, 120 },
+        new int[] { 6, 1, 1, 500, 3, 3, 150 },
+        new int[] { 8, 2, 1, 600, 4, 4, 180 },
+    };
+
     public GameMode curMode = GameMode.CompetitiveMode;
     public int zombieModeLevel = PlayerPrefs.GetInt("ZombieModeLevel", 1);
 
@@ -13,6 +22,11 @@ public class ModeManager {
     {
         zombieModeLevel = level;
         PlayerPrefs.SetInt("ZombieModeLevel", level);
+    }
+
+    public static int[] getLevel(int level)
+    {
+        return levels[System.Math.Min(level, levels.Length) - 1];
     }
 
     public int getHostageRescueModeLevel(int map)

@@ -553,6 +553,13 @@ public class PlayUI : MonoBehaviour {
 
     public void ShowTjWeapon()
     {
+        curTjWeapon = WeaponRecommend.getRecommendWeaponIndex();
+        if (curTjWeapon == -1)
+        {
+            tjWpSprite.transform.parent.gameObject.SetActive(false);
+            return;
+        }
+        tjWpSprite.spriteName = GameR.weaponManager.GetWeapon(curTjWeapon).spriteName;
     }
 	public void ShowPlay(bool bShow)
 	{

@@ -42,6 +42,14 @@ public class QDT : MonoBehaviour {
     public static QDT qdt;
     public void ShowResult(bool bShow,bool bWin)
     {
+        win.SetActive(bShow && bWin);
+        lost.SetActive(bShow && !bWin);
+        if (bShow)
+        {
+            TweenScale ts = bWin ? resultTSWin : resultTSLost;
+            ts.ResetToBeginning();
+            ts.PlayForward();
+        }
     }
     
     /// <summary>

@@ -15,6 +15,8 @@ public class TJWpUI : MonoBehaviour {
     {
         tJWpUIScript = this;
         tJWpUI.SetActive(false);
+        wpScaleX = gunSprite.localSize.x / gunSprite.atlas.GetSprite("ak47_gold").width;
+        wpScaleY = gunSprite.localSize.y / gunSprite.atlas.GetSprite("ak47_gold").height;
     }
     void Update()
     {
@@ -71,8 +73,6 @@ public class TJWpUI : MonoBehaviour {
         gunSprite.spriteName = wepr.spriteName;
         gunName.transform.parent.gameObject.SetActive(true);
         GameR.weaponManager.getPayItemName((GUNS)curTjWeapon);
-            // wpScaleX and wpScaleY are never set here, so they stay 0 and give a zero-sized icon
-            // unless assigned elsewhere.
             gunSprite.width = (int)(wpScaleX * gunSprite.atlas.GetSprite(gunSprite.spriteName).width);
             gunSprite.height = (int)(wpScaleY * gunSprite.atlas.GetSprite(gunSprite.spriteName).height);
 

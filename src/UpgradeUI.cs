@@ -122,11 +122,9 @@ public class UpgradeUI : MonoBehaviour {
 	{
 		leftDefenseV.text=""+(PlayerRManager.player.level);
 		rightDefenseV.text=""+(PlayerRManager.player.level+1);
+		defenseSlider.value=PlayerRManager.player.levelUpgrade;
         int ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level + 1);
         needCoins.text = "" + ((int)(ncs * (1.0f - defenseSlider.value)));
-		// The label above uses the slider value from before it is restored from levelUpgrade, so
-		// needCoins can show a stale amount until the next step.
-		defenseSlider.value=PlayerRManager.player.levelUpgrade;
 		
 		
 		nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+ ((int)(ncs*(1.0f-defenseSlider.value))));
