@@ -52,7 +52,7 @@ public class WeaponBehavior : MonoBehaviour
 			return;
 		PlayUI hud = PlayUI.playUIScript;
 		Transform cam = Camera.main.transform;
-		Camera.main.fieldOfView = hud.bSight ? zoomFOV : GameR.fov;
+		Camera.main.fieldOfView = zoomFOV;
 		if (hud.bReload)
 		{
 			hud.bReload = false;

@@ -70,6 +70,11 @@ namespace UnityEngine
 			return (T)Scene.AddComponent(this, typeof(T));
 		}
 
+		public Component AddComponent(System.Type componentType)
+		{
+			return Scene.AddComponent(this, componentType);
+		}
+
 		public T GetComponent<T>()
 		{
 			foreach (Component c in components)
