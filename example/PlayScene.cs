@@ -131,7 +131,7 @@ public static class PlayScene
 		play.killCount = Scenes.Label(p, "Play/righttop/Kills");
 		play.curLevel = Scenes.Label(p, "Play/righttop/Level/Value");
 		play.leftTime = Scenes.Label(p, "Play/righttop/Time/Value");
-		play.task = Scenes.Label(p, "Play/righttop/Task/Value");
+		play.task = Scenes.Label(p, "Play/righttop/TaskCount");
 		play.taskname = Scenes.Label(p, "Play/righttop/Task/Task");
 		Scenes.Label(p, "Play/leftbotton/RecommandWP/Label");
 		play.medicalSS = Scenes.Sprite(p, "Play/MedicalBtn/Icon", atlas);

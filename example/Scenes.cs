@@ -107,12 +107,13 @@ public static class Scenes
 		return AudioClip.Create(name, 44100, 1, 44100, false);
 	}
 
-	/// <summary>The UI atlas: a blank sprite for "ak47_gold" and for each weapon and prop.</summary>
+	/// <summary>The UI atlas: a blank sprite for "ak47_gold" and for each weapon and prop, guns of
+	/// differing widths.</summary>
 	public static UIAtlas Atlas()
 	{
 		UIAtlas atlas = Host.MakePrefab(new GameObject("Atlas")).AddComponent<UIAtlas>();
 		for (int i = 0; i <= (int)GUNS.Bomb; i++)
-			atlas.spriteList.Add(new UISpriteData { name = GameR.weaponManager.GetWeapon(i).spriteName, width = 200, height = 80 });
+			atlas.spriteList.Add(new UISpriteData { name = GameR.weaponManager.GetWeapon(i).spriteName, width = 200 - 10 * i, height = 80 });
 		PropManager props = GameR.propManager;
 		foreach (PropR prop in new PropR[] { props.getMedical(), props.getDecoy(), props.getGrenade(0), props.getGrenade(1), props.getGrenade(2),
 			props.getGlove(0), props.getGlove(1), props.getGlove(2), props.getArmor(0), props.getArmor(1), props.getArmor(2) })

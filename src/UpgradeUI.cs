@@ -77,6 +77,7 @@ public class UpgradeUI : MonoBehaviour {
 			{
 				ShowMessage.msg.showMsg(GameStringR.upgradeSuccess.Replace("$",""+(PlayerRManager.player.level+1))); // 升级成功$
 				PlayerRManager.player.setLevel(PlayerRManager.player.level+1); // 升级什么等级
+				ncs=NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level+1);
 				PlayerRManager.player.setLevelUpgrade(0); // 并且设置重新计算耗费
 				ShowUpgrade2(); // 显示升级
 				GameR.gameSoundRes.PlayUpgrade(); // 播放升级的音乐

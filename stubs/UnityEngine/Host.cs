@@ -25,8 +25,9 @@ namespace UnityEngine
 			throw new ArgumentException("No scene named " + name);
 		}
 
-		/// <summary>Starts the program: the saved preferences are read, then scene 0 loads.</summary>
-		public static void Start(string prefsPath, int seed = 0)
+		/// <summary>Starts the program: the saved preferences are read, then scene 0 loads. A host that runs
+		/// several starts in one process gives freshStatics, to set the game's statics as a new process has them.</summary>
+		public static void Start(string prefsPath, Action freshStatics = null, int seed = 0)
 		{
 			Scene.Clear();
 			Errors.Clear();
@@ -40,6 +41,8 @@ namespace UnityEngine
 			Application.pendingAsync = null;
 			PlayerPrefs.Load(prefsPath);
 			Random.InitState(seed);
+			if (freshStatics != null)
+				freshStatics();
 			LoadScene(0);
 		}
 
