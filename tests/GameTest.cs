@@ -133,7 +133,7 @@ public abstract class GameTest : IDisposable
 	protected static void Shoot(GameObject part, float seconds)
 	{
 		Host.Press(Find("Play/Fire"), true);
-		for (float t = 0; t < seconds && part.activeInHierarchy && GameR.gameState == GameState.GAMEPLAY; t += 0.05f)
+		for (float t = 0; t < seconds && part != null && GameR.gameState == GameState.GAMEPLAY; t += 0.05f)
 		{
 			Scenes.Aim(part);
 			Host.Step();

@@ -26,15 +26,14 @@ namespace UnityEngine
 		}
 
 		/// <summary>Starts the program: the saved preferences are read, then scene 0 loads. A host that runs
-		/// several starts in one process gives freshStatics, to set the game's statics as a new process has them.</summary>
+		/// several starts in one process gives freshStatics, to set the game's statics as a new process has
+		/// them; the clock keeps running.</summary>
 		public static void Start(string prefsPath, Action freshStatics = null, int seed = 0)
 		{
 			Scene.Clear();
 			Errors.Clear();
 			AndroidJavaClass.calls.Clear();
 			Advertisement.testResult = ShowResult.Skipped;
-			Time.time = Time.deltaTime = Time.unscaledTime = 0f;
-			Time.frameCount = 0;
 			Time.timeScale = 1f;
 			Input.released.Clear();
 			Application.pendingLevel = -1;
