@@ -324,4 +324,20 @@ public class MenuTests : GameTest
 		Assert.Equal(3, HostageRescueModeManager.needRescueHostageCount);
 		Assert.Equal("关卡3", Text("righttop/Level/Value"));
 	}
+
+	[Fact]
+	public void WhatWasBoughtAndChosenIsReadBackAfterANewStart()
+	{
+		ToHub();
+		Touch("WeaponW2");
+		Touch("AESW/1Equip");
+		Touch("Equip/Buy");
+		PlayerPrefs.Save();
+		NewStart();
+		Assert.Equal(1000, Player.coins);
+		Assert.True(GameR.weaponManager.GetWeapon((int)GUNS.P90).bActive);
+		Assert.Equal((int)GUNS.P90, GameR.weaponManager.getCurSelectedMainGun());
+		Assert.Equal(8, GameR.propManager.getMedical().count);
+		Assert.Equal((int)GUNS.M4A1, WeaponRecommend.getRecommendWeaponIndex());
+	}
 }
