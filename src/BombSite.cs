@@ -1,27 +1,16 @@
-using UnityEngine;
-
 /// <summary>
 /// A bomb: while the player stands beside it QDT fills the defuse bar, and a full bar sends Breaked.
 /// </summary>
-public class BombSite : MonoBehaviour {
+public class BombSite : QTarget {
 
-    public float nearDistance = 2.5f;
-    bool bNear;
-
-    void Update()
+    protected override void ShowBar(bool bShow)
     {
-        Vector3 player = PlayerRManager.player.playerController.transform.position;
-        bool near = GameR.gameState == GameState.START && Vector3.Distance(player, transform.position) <= nearDistance;
-        if (near != bNear)
-        {
-            bNear = near;
-            QDT.qdt.ShowBreakBomb(near, transform);
-        }
+        QDT.qdt.ShowBreakBomb(bShow, transform);
     }
 
     void Breaked()
     {
-        QDT.qdt.ShowBreakBomb(false, transform);
+        ShowBar(false);
         BreakBombModeManager.breakBombModeManager.Breaked();
         Destroy(gameObject);
     }

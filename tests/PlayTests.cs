@@ -137,6 +137,7 @@ public class PlayTests : GameTest
 		GameObject zombie = Zombies()[0];
 		ZombieQ role = zombie.GetComponent<ZombieQ>();
 		Shoot(zombie, 0.1f);
+		Assert.Equal(RoleState.Hited, role.roleState);
 		Assert.Equal(new[] { 34, 1, 1 }, new[] { GameR.weaponManager.GetWeapon(0).bullets, Player.shootCount, Player.shoothited });
 		Assert.Equal(75f, role.blood);
 		Assert.Equal("Shoot", Clip("Weapons/Galil"));
@@ -152,6 +153,20 @@ public class PlayTests : GameTest
 		Assert.Equal("clipout", Clip("Weapons/Galil"));
 		Wait(1.7f);
 		Assert.Equal("clipin", Clip("Weapons/Galil"));
+		Assert.Equal(RoleState.FindingPlayer, role.roleState);
+	}
+
+	[Fact]
+	public void AZombieOnItsWayDrawnByThePlayerNearItHitsHim()
+	{
+		PlayRound("ZombieMode");
+		GameObject zombie = Zombies()[0];
+		while (!Scenes.Walk(zombie, 0.05f))
+			Host.Step();
+		Wait(2f);
+		Assert.Equal(RoleState.Fighting, zombie.GetComponent<ZombieQ>().roleState);
+		Assert.True(Player.blood < 100f);
+		Assert.Equal(Player.blood / 100f, Find("Play/Blood").GetComponent<UISlider>().value, 3);
 	}
 
 	[Fact]
@@ -255,15 +270,21 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void HostagesNotRescuedInTimeLoseTheRoundAsTimeUp()
+	public void AHostageStoodByIsRescuedButTheOthersNotInTimeLoseTheRoundAsTimeUp()
 	{
+		GameR.modeManager.setHostageRescueModeLevel(0, 2);
 		PlayLevel("03RescueHostageBtn", 1);
+		while (!Scenes.Walk(Find("Hostage(Clone)"), 0.05f))
+			Host.Step();
+		Wait(1f);
+		Assert.True(Shown("DTPanel/RescueHostage"));
 		Wait(3f);
-		Assert.InRange(int.Parse(Text("righttop/Time/Value")), 86, 88);
-		Assert.Equal("0/1", Text("righttop/TaskCount"));
-		Wait(88f);
+		Assert.Equal("1/2", Text("righttop/TaskCount"));
+		Assert.False(Shown("DTPanel/RescueHostage"));
+		Assert.InRange(int.Parse(Text("righttop/Time/Value")), 110, 116);
+		Wait(116f);
 		Assert.Equal("时间到", Text("QOver/center/Result"));
-		Assert.Equal(1, GameR.modeManager.getHostageRescueModeLevel(0));
+		Assert.Equal(2, GameR.modeManager.getHostageRescueModeLevel(0));
 	}
 
 	[Fact]
