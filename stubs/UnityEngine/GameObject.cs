@@ -11,8 +11,6 @@ namespace UnityEngine
 		internal bool inScene;
 		public string tag = "Untagged";
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name) : this(name, true) { }
 
 		internal GameObject(string name, bool register)
@@ -47,7 +45,6 @@ namespace UnityEngine
 		public bool active
 		{
 			get { return activeInHierarchy; }
-			set { SetActive(value); }
 		}
 
 		/// <summary>Activating an object wakes the components below it that have not woken yet.</summary>
@@ -126,11 +123,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void SendMessage(string methodName)
-		{
-			Scene.SendMessage(this, methodName, null, false, SendMessageOptions.RequireReceiver);
-		}
-
 		public void SendMessage(string methodName, object value)
 		{
 			Scene.SendMessage(this, methodName, value, true, SendMessageOptions.RequireReceiver);
@@ -154,15 +146,6 @@ namespace UnityEngine
 				received |= Scene.SendMessage(t.gameObject, methodName, null, false, SendMessageOptions.DontRequireReceiver);
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		/// <summary>The first active object with this name, or with this path when it holds a '/'.</summary>
-		public static GameObject Find(string name)
-		{
-			foreach (GameObject go in Scene.objects)
-				if (go.activeInHierarchy && (go.name == name || name.Contains("/") && ("/" + Host.PathOf(go)).EndsWith("/" + name.TrimStart('/'))))
-					return go;
-			return null;
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag)
@@ -224,16 +207,6 @@ namespace UnityEngine
 		public T GetComponentInParent<T>()
 		{
 			return go.GetComponentInParent<T>();
-		}
-
-		public void SendMessage(string methodName)
-		{
-			go.SendMessage(methodName);
-		}
-
-		public void SendMessage(string methodName, object value)
-		{
-			go.SendMessage(methodName, value);
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options)

@@ -127,11 +127,6 @@ namespace UnityEngine
 				return mode == WrapMode.Loop || Time.time - playedAt < current.length;
 			}
 		}
-
-		public bool IsPlaying(string name)
-		{
-			return isPlaying && current.name == name;
-		}
 	}
 
 	public class ParticleSystem : Component

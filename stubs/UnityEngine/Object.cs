@@ -97,11 +97,5 @@ namespace UnityEngine
 		{
 			return Scene.ActiveComponents<T>().ToArray();
 		}
-
-		public static T FindObjectOfType<T>() where T : Object
-		{
-			T[] all = FindObjectsOfType<T>();
-			return all.Length > 0 ? all[0] : null;
-		}
 	}
 }

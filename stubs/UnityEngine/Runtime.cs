@@ -158,11 +158,6 @@ namespace UnityEngine
 			values[key] = value;
 		}
 
-		public static bool HasKey(string key)
-		{
-			return values.ContainsKey(key);
-		}
-
 		public static void Save()
 		{
 			if (path == null)

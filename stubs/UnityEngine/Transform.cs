@@ -111,11 +111,6 @@ namespace UnityEngine
 			localRot = localRot * Quaternion.AngleAxis(angle * Mathf.Rad2Deg, axis);
 		}
 
-		public void LookAt(Vector3 worldPosition)
-		{
-			rotation = Quaternion.LookRotation(worldPosition - position);
-		}
-
 		public int childCount
 		{
 			get { return children.Count; }
