@@ -96,7 +96,9 @@ public static class MenuScene
 		hub.GetComponent<WeaponUI>().weaponObj = weaponPanel;
 		hub.GetComponent<WeaponUI>().weapons = weapons;
 		store.hub = hub;
-		store.panels = new GameObject[] { store.store, store.level, levelInfo.levelInfoObj, setting.settingUI, hub, weaponPanel };
+		store.panels = new GameObject[] { store.store, store.level, levelInfo.levelInfoObj, setting.settingUI, weaponPanel, hub,
+			Scenes.Go(p, "Shop"), Scenes.Go(p, "NewPGift"), Scenes.Go(r, "Hub/Mode"), Scenes.Go(r, "Hub/Recommand"), Scenes.Go(r, "Hub/KeFuPanel"),
+			Scenes.Go(r, "Hub/ExchangePanel"), Scenes.Go(r, "Hub/AESW/Upgrade") };
 	}
 
 	/// <summary>The equipment hub: AESWComm's tabs and the screens it leads to.</summary>
@@ -122,35 +124,35 @@ public static class MenuScene
 
 		hub.AddComponent<WeaponUI>();
 		EquipUI equip = hub.AddComponent<EquipUI>();
-		equip.equipObj = Scenes.Go(h, "Equip");
-		equip.propSprite = Scenes.Sprite(h, "Equip/Prop", atlas);
-		equip.countLabel = Scenes.Label(h, "Equip/Count");
-		equip.priceLabel = Scenes.Label(h, "Equip/Price");
-		Scenes.Button(h, "Equip/Buy", route);
-		hub.AddComponent<ShopUI>().shopObj = Scenes.Go(h, "ShopTab");
+		equip.equipObj = Scenes.Go(h, "AESW/Equip");
+		equip.propSprite = Scenes.Sprite(h, "AESW/Equip/Prop", atlas);
+		equip.countLabel = Scenes.Label(h, "AESW/Equip/Count");
+		equip.priceLabel = Scenes.Label(h, "AESW/Equip/Price");
+		Scenes.Button(h, "AESW/Equip/Buy", route);
+		hub.AddComponent<ShopUI>().shopObj = Scenes.Go(h, "AESW/ShopTab");
 		Scenes.Buttons(h, route, "ShopTab/buy1", "ShopTab/buy2", "ShopTab/buy3", "ShopTab/buy4");
 
 		AttributeUI attribute = hub.AddComponent<AttributeUI>();
-		attribute.attributeObj = Scenes.Go(h, "Attribute");
-		attribute.cmode = Scenes.Label(h, "Attribute/CMode");
-		attribute.zmode = Scenes.Label(h, "Attribute/ZMode");
-		attribute.emode = Scenes.Label(h, "Attribute/EMode");
-		attribute.level = Scenes.Label(h, "Attribute/Level");
-		attribute.defense = Scenes.Slider(h, "Attribute/Defense", 0f);
-		Scenes.Button(h, "Attribute/Upgrade", route);
+		attribute.attributeObj = Scenes.Go(h, "AESW/Attribute");
+		attribute.cmode = Scenes.Label(h, "AESW/Attribute/CMode");
+		attribute.zmode = Scenes.Label(h, "AESW/Attribute/ZMode");
+		attribute.emode = Scenes.Label(h, "AESW/Attribute/EMode");
+		attribute.level = Scenes.Label(h, "AESW/Attribute/Level");
+		attribute.defense = Scenes.Slider(h, "AESW/Attribute/Defense", 0f);
+		Scenes.Button(h, "AESW/Attribute/Upgrade", route);
 
 		UpgradeUI upgrade = hub.AddComponent<UpgradeUI>();
-		upgrade.upgradeUI = Scenes.Go(h, "Upgrade");
-		upgrade.leftDefenseV = Scenes.Label(h, "Upgrade/Left");
-		upgrade.rightDefenseV = Scenes.Label(h, "Upgrade/Right");
-		upgrade.defenseSlider = Scenes.Slider(h, "Upgrade/Slider", 0f);
-		upgrade.needCoins = Scenes.Label(h, "Upgrade/NeedCoins");
-		upgrade.nd = Scenes.Label(h, "Upgrade/ND");
-		upgrade.tjUpgradeTo = Scenes.Label(h, "Upgrade/TjUpgradeTo");
+		upgrade.upgradeUI = Scenes.Go(h, "AESW/Upgrade");
+		upgrade.leftDefenseV = Scenes.Label(h, "AESW/Upgrade/Left");
+		upgrade.rightDefenseV = Scenes.Label(h, "AESW/Upgrade/Right");
+		upgrade.defenseSlider = Scenes.Slider(h, "AESW/Upgrade/Slider", 0f);
+		upgrade.needCoins = Scenes.Label(h, "AESW/Upgrade/NeedCoins");
+		upgrade.nd = Scenes.Label(h, "AESW/Upgrade/ND");
+		upgrade.tjUpgradeTo = Scenes.Label(h, "AESW/Upgrade/TjUpgradeTo");
 		upgrade.upgradePS = new ParticleSystem[0];
-		upgrade.ts = Scenes.Add<TweenScale>(h, "Upgrade");
-		Scenes.Add<UpgradeBtnClick>(h, "Upgrade/UpgradeBtn");
-		Scenes.Button(h, "Upgrade/OK", route);
+		upgrade.ts = Scenes.Add<TweenScale>(h, "AESW/Upgrade");
+		Scenes.Add<UpgradeBtnClick>(h, "AESW/Upgrade/UpgradeBtn");
+		Scenes.Button(h, "AESW/Upgrade/OK", route);
 
 		hub.AddComponent<ModeUI>().modeObj = Scenes.Go(h, "Mode");
 		Scenes.Buttons(h, route, "Mode/ZombieMode", "Mode/EliteMode");

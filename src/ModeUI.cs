@@ -20,6 +20,7 @@ public class ModeUI : MonoBehaviour {
         modeObj.SetActive(bShow);
         if (bShow)
         {
+            WeaponUI.weaponUIScript.ShowWeapon(false);
             GameR.SetGameState(GameState.MODE);
         }
     }

@@ -7,6 +7,7 @@ public class ShowMessage : MonoBehaviour {
 
     public static ShowMessage msg;
     public UILabel label;
+    int showing;
 
     void Awake()
     {
@@ -19,11 +20,14 @@ public class ShowMessage : MonoBehaviour {
         Debug.Log("ShowMessage:" + text);
         label.text = text;
         label.gameObject.SetActive(true);
+        showing++;
         Invoke("HideMsg", 2f);
     }
 
     void HideMsg()
     {
-        label.gameObject.SetActive(false);
+        showing--;
+        if (showing == 0)
+            label.gameObject.SetActive(false);
     }
 }

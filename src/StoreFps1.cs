@@ -25,8 +25,12 @@ public class StoreFps1 : MonoBehaviour {
         GameR.SetGameState(GameState.LEVEL);
     }
 
+    /// <summary>
+    /// The settings open over level selection, where OK returns.
+    /// </summary>
     public void ShowSetting()
     {
+        ShowLevel(false);
         SettingUI.settingUIScript.ShowSetting();
     }
 

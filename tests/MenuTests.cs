@@ -48,8 +48,10 @@ public class MenuTests : GameTest
 		Assert.True(Shown("MainMenu") && !Shown("Panels/Level"));
 		Touch("Menu/bottom/SettingBtn");
 		Assert.Equal(GameState.SETTING, GameR.gameState);
+		Touch("Setting/OK");
+		Assert.Equal(GameState.LEVEL, GameR.gameState);
+		Assert.True(Shown("Panels/Level"));
 		Escape();
-		Assert.False(Shown("Panels/Setting"));
 		Touch("Menu/bottom/ShopBtn");
 		Assert.Equal(GameState.WEAPON, GameR.gameState);
 		Escape();
@@ -102,7 +104,7 @@ public class MenuTests : GameTest
 		ToHub();
 		string[] tabs = { "1Equip", "2Shop", "3Nature", "0Weapon" };
 		GameState[] states = { GameState.EQUIP, GameState.SHOP2, GameState.Attribute, GameState.WEAPON };
-		string[] panels = { "Hub/Equip", "Hub/ShopTab", "Hub/Attribute", "WeaponPanel" };
+		string[] panels = { "AESW/Equip", "AESW/ShopTab", "AESW/Attribute", "WeaponPanel" };
 		for (int i = 0; i < 4; i++)
 		{
 			Touch("AESW/" + tabs[i]);
@@ -124,7 +126,7 @@ public class MenuTests : GameTest
 		Assert.Equal(GameState.WEAPON, GameR.gameState);
 		Touch("AESW/BackButton");
 		Assert.Equal(GameState.MODE, GameR.gameState);
-		Assert.True(Shown("Hub/Mode") && !Shown("Hub/AESW"));
+		Assert.True(Shown("Hub/Mode") && !Shown("Hub/AESW") && !Shown("WeaponPanel"));
 	}
 
 	[Fact]
@@ -164,6 +166,10 @@ public class MenuTests : GameTest
 		Touch("NewPGift/Close");
 		Assert.Equal(GameState.EQUIP, GameR.gameState);
 		Assert.False(Shown("Panels/NewPGift"));
+		Touch("Equip/Buy");
+		Escape();
+		Assert.Equal(GameState.MENU, GameR.gameState);
+		Assert.False(Shown("Panels/Shop"));
 	}
 
 	[Fact]

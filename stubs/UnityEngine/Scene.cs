@@ -318,8 +318,8 @@ namespace UnityEngine
 		/// all fields of the engine's own components; references inside the copied tree follow it.</summary>
 		static void CopyFields(Object source, Object target, Dictionary<Object, Object> map)
 		{
-			for (Type t = source.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(AnyInstance))
+			for (Type t = source.GetType(); t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t == typeof(MonoBehaviour) ? new FieldInfo[0] : t.GetFields(AnyInstance))
 				{
 					bool engine = t.Assembly == typeof(Object).Assembly;
 					if (f.IsNotSerialized || f.IsInitOnly || !engine && !f.IsPublic && !f.IsDefined(typeof(SerializeField), false))
