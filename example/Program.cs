@@ -40,10 +40,13 @@ public static class Program
 			Show();
 		else if (words[0] == "hold" || words[0] == "release" || words[0] == "aim" || words[0] == "walk")
 			Act(words[0], Find(arg));
-		else if (Find(command) != null && !Host.Touch(Find(command)))
-			Console.WriteLine("not shown: " + command);
 		else
+		{
+			GameObject go = Find(command);
+			if (go != null && !Host.Touch(go))
+				Console.WriteLine("not shown: " + command);
 			Host.Step(Step);
+		}
 	}
 
 	static GameObject Find(string name)

@@ -59,14 +59,13 @@ public class ZombieQModeManager : MonoBehaviour {
     /// <summary>
     /// Places a zombie at the point, of that type and rank, in that state.
     /// </summary>
-    public static ZombieQ Spawn(GameObject pref, Transform point, ZType zType, ZMB zmb, RoleState state)
+    public static void Spawn(GameObject pref, Transform point, ZType zType, ZMB zmb, RoleState state)
     {
         GameObject obj = Instantiate(pref, point.position, point.rotation) as GameObject;
         ZombieQ zombie = obj.GetComponent<ZombieQ>();
         zombie.SetZType(zType);
         zombie.SetZmb(zmb);
         zombie.ChangeRoleState(state);
-        return zombie;
     }
 
     public void CheckQZombies()
