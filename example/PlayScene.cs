@@ -1,6 +1,6 @@
 // The gameplay scene, one for all four maps, as the editor saved it: the game's root with its effects and
 // the mode managers (each on an inactive object until its mode is played), the player with the camera and
-// weapons, and the HUD with its panels. Zombies, hostages, bombs, the decoy and the grenade are prefabs.
+// weapons, and the HUD with its panels. Zombies, gangsters, hostages, bombs, the decoy and the grenade are prefabs.
 using System;
 using UnityEngine;
 
@@ -54,15 +54,24 @@ public static class PlayScene
 		EliteQModeManager eliteMode = gamePlay.eliteMode.AddComponent<EliteQModeManager>();
 		eliteMode.zombiePrefs = zombies;
 		eliteMode.spawnPoints = spawns;
+		GameObject gangster = Gangster();
+		Transform[] gangsterSpawns = Points(g, "GangsterPoints/Point", new Vector3(18f, 0f, 14f), new Vector3(-18f, 0f, 14f), new Vector3(22f, 0f, -2f), new Vector3(-22f, 0f, -2f), new Vector3(0f, 0f, 22f));
 		gamePlay.gangsterMode = Scenes.Go(g, "GangsterMode");
-		gamePlay.gangsterMode.AddComponent<GangsterQModeManager>();
+		GangsterQModeManager gangsterMode = gamePlay.gangsterMode.AddComponent<GangsterQModeManager>();
+		gangsterMode.gangsterPref = gangster;
+		gangsterMode.spawnPoints = gangsterSpawns;
+		gangsterMode.gangsters = 4;
 		gamePlay.hostageMode = Scenes.Go(g, "HostageMode");
 		HostageRescueModeManager hostageMode = gamePlay.hostageMode.AddComponent<HostageRescueModeManager>();
 		hostageMode.hostagePref = Prefab<Hostage>("Hostage");
+		hostageMode.gangsterPref = gangster;
+		hostageMode.spawnPoints = gangsterSpawns;
 		hostageMode.places = Points(g, "HostageMode/Place", new Vector3(6f, 0f, -8f), new Vector3(-6f, 0f, -8f), new Vector3(8f, 0f, 4f), new Vector3(-8f, 0f, 4f));
 		gamePlay.bombMode = Scenes.Go(g, "BombMode");
 		BreakBombModeManager bombMode = gamePlay.bombMode.AddComponent<BreakBombModeManager>();
 		bombMode.bombPref = Prefab<BombSite>("BombSite");
+		bombMode.gangsterPref = gangster;
+		bombMode.spawnPoints = gangsterSpawns;
 		bombMode.sites = Points(g, "BombMode/Site", new Vector3(6f, 0f, -6f), new Vector3(-6f, 0f, -6f), new Vector3(8f, 0f, 6f), new Vector3(-8f, 0f, 6f));
 		foreach (GameObject mode in new GameObject[] { gamePlay.zombieMode, gamePlay.eliteMode, gamePlay.gangsterMode, gamePlay.hostageMode, gamePlay.bombMode })
 			mode.SetActive(false);
@@ -228,29 +237,44 @@ public static class PlayScene
 		return effect;
 	}
 
-	/// <summary>A zombie: body and head colliders, its clips and sounds; the boss is larger.</summary>
-	static GameObject Zombie(string name, float blood, bool boss)
+	/// <summary>An enemy: body and head colliders, an agent and its clips.</summary>
+	static T Enemy<T>(string name, string tag, float blood, params string[] clips) where T : RoleImp
 	{
-		GameObject zombie = new GameObject(name);
-		zombie.tag = "Zombie";
-		zombie.AddComponent<NavMeshAgent>();
-		Animation animation = zombie.AddComponent<Animation>();
-		foreach (string clip in new string[] { "idle", "walk", "attack", "hited", "death" })
+		GameObject enemy = new GameObject(name);
+		enemy.tag = tag;
+		enemy.AddComponent<NavMeshAgent>();
+		Animation animation = enemy.AddComponent<Animation>();
+		foreach (string clip in clips)
 			animation.AddClip(new AnimationClip(clip, clip == "hited" ? 0.5f : 1f), clip);
-		ZombieQ zombieQ = zombie.AddComponent<ZombieQ>();
-		zombieQ.fullBlood = blood;
-		zombieQ.roarTime = new Vector2(1f, 4f);
-		zombieQ.hidePoints = new GameObject[0];
-		Scenes.Sounds(zombie.AddComponent<ZBSound>());
-		zombie.AddComponent<ZombieQAnim>();
-		zombie.AddComponent<Collider>().center = new Vector3(0f, 1f, 0f);
-		GameObject head = Scenes.Go(zombie.transform, "head");
+		T role = enemy.AddComponent<T>();
+		role.fullBlood = blood;
+		enemy.AddComponent<Collider>().center = new Vector3(0f, 1f, 0f);
+		GameObject head = Scenes.Go(enemy.transform, "head");
 		head.transform.localPosition = new Vector3(0f, 1.75f, 0f);
 		head.AddComponent<Collider>().radius = 0.3f;
-		zombieQ.headObj = head.transform;
+		role.headObj = head.transform;
+		return role;
+	}
+
+	/// <summary>A zombie with its sounds; the boss is larger.</summary>
+	static GameObject Zombie(string name, float blood, bool boss)
+	{
+		ZombieQ zombieQ = Enemy<ZombieQ>(name, "Zombie", blood, "idle", "walk", "attack", "hited", "death");
+		zombieQ.roarTime = new Vector2(1f, 4f);
+		zombieQ.hidePoints = new GameObject[0];
+		Scenes.Sounds(zombieQ.gameObject.AddComponent<ZBSound>());
+		zombieQ.gameObject.AddComponent<ZombieQAnim>();
 		if (boss)
-			zombie.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
-		return Host.MakePrefab(zombie);
+			zombieQ.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
+		return Host.MakePrefab(zombieQ.gameObject);
+	}
+
+	/// <summary>A gangster with its gun sounds.</summary>
+	static GameObject Gangster()
+	{
+		GangsterQ gangster = Enemy<GangsterQ>("Gangster", "Gangsters", 100f, "idle", "walk", "shoot", "hited", "death");
+		gangster.gameObject.AddComponent<GangsterSoundControllerNew>();
+		return Host.MakePrefab(gangster.gameObject);
 	}
 
 	static Transform[] Points(Transform parent, string name, params Vector3[] at)

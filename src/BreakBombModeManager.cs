@@ -4,7 +4,7 @@ using UnityEngine;
 /// Bomb mode: the level's bombs lie at their sites, and the player defuses each by standing beside it
 /// before the time runs out. The last one defused wins the round.
 /// </summary>
-public class BreakBombModeManager : MonoBehaviour {
+public class BreakBombModeManager : TimedModeManager {
 
     public static BreakBombModeManager breakBombModeManager;
     public static int curSelectLevel = 1;
@@ -35,6 +35,8 @@ public class BreakBombModeManager : MonoBehaviour {
         {
             Instantiate(bombPref, sites[i].position, sites[i].rotation);
         }
+        gangstersCount = level[7];
+        GangsterQModeManager.Spawn(gangsterPref, spawnPoints, gangstersCount);
         PlayUI.playUIScript.ShowPlay(true);
         PlayUI.playUIScript.StartShowTime();
     }
@@ -45,9 +47,7 @@ public class BreakBombModeManager : MonoBehaviour {
         PlayUI.playUIScript.updatePlayData();
         if (hasBreakedBombCount >= needBreakBombCount)
         {
-            GameR.gameManager.SetbWin(true);
-            GameR.gameManager.SetbGameOver(true);
-            OverUI.overUIScript.ShowGameOver(0);
+            GamePlayR.gamePlayR.EndRound(true);
         }
     }
 }

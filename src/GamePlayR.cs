@@ -10,6 +10,7 @@ public class GamePlayR : MonoBehaviour {
     public static GameRes gameRes;
     public static EffectsManagerR effectsManager;
     public static GameSoundResPlayR gameSoundResPlay;
+    public static GamePlayR gamePlayR;
 
     public GameObject playerObj;
     public PlayUI playUI;
@@ -23,6 +24,7 @@ public class GamePlayR : MonoBehaviour {
 
     void Awake()
     {
+        gamePlayR = this;
         gameRes = GetComponent<GameRes>();
         effectsManager = GetComponent<EffectsManagerR>();
         gameSoundResPlay = GetComponent<GameSoundResPlayR>();
@@ -63,6 +65,23 @@ public class GamePlayR : MonoBehaviour {
                 gangsterMode.SetActive(true);
                 break;
         }
+    }
+
+    /// <summary>
+    /// A round's end that the game decides: the win or lost banner, and the game-over screen two seconds
+    /// later.
+    /// </summary>
+    public void EndRound(bool win)
+    {
+        GameR.gameManager.SetbWin(win);
+        GameR.gameManager.SetbGameOver(true);
+        QDT.qdt.ShowResult(true, win);
+        Invoke("ShowGameOver", 2f);
+    }
+
+    void ShowGameOver()
+    {
+        OverUI.overUIScript.ShowGameOver(0);
     }
 }
 

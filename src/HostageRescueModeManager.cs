@@ -4,7 +4,7 @@ using UnityEngine;
 /// Hostage rescue: the level's hostages wait at their places, and the player frees each by standing
 /// beside it before the time runs out. The last one freed wins the round.
 /// </summary>
-public class HostageRescueModeManager : MonoBehaviour {
+public class HostageRescueModeManager : TimedModeManager {
 
     public static HostageRescueModeManager hostageRescueModeManager;
     public static int curSelectLevel = 1;
@@ -35,6 +35,8 @@ public class HostageRescueModeManager : MonoBehaviour {
         {
             Instantiate(hostagePref, places[i].position, places[i].rotation);
         }
+        gangstersCount = level[7];
+        GangsterQModeManager.Spawn(gangsterPref, spawnPoints, gangstersCount);
         PlayUI.playUIScript.ShowPlay(true);
         PlayUI.playUIScript.StartShowTime();
     }
@@ -45,9 +47,7 @@ public class HostageRescueModeManager : MonoBehaviour {
         PlayUI.playUIScript.updatePlayData();
         if (hasRescueHostageCount >= needRescueHostageCount)
         {
-            GameR.gameManager.SetbWin(true);
-            GameR.gameManager.SetbGameOver(true);
-            OverUI.overUIScript.ShowGameOver(0);
+            GamePlayR.gamePlayR.EndRound(true);
         }
     }
 }

@@ -7,12 +7,12 @@ using UnityEngine;
 public class ModeManager {
 
     // The level table, from level 1 (later levels play the last row): zombies, medium bosses, bosses,
-    // crystal blood, hostages, bombs, seconds for the hostages or the bombs.
+    // crystal blood, hostages, bombs, seconds for the hostages or the bombs, gangsters guarding them.
     static int[][] levels = {
-        new int[] { 3, 0, 0, 300, 1, 1, 90 },
-        new int[] { 5, 1, 0, 400, 2, 2, 120 },
-        new int[] { 6, 1, 1, 500, 3, 3, 150 },
-        new int[] { 8, 2, 1, 600, 4, 4, 180 },
+        new int[] { 3, 0, 0, 300, 1, 1, 90, 2 },
+        new int[] { 5, 1, 0, 400, 2, 2, 120, 3 },
+        new int[] { 6, 1, 1, 500, 3, 3, 150, 4 },
+        new int[] { 8, 2, 1, 600, 4, 4, 180, 5 },
     };
 
     public GameMode curMode = GameMode.CompetitiveMode;

@@ -223,14 +223,14 @@ public abstract class RoleImp : MonoBehaviour {
     }
 
     protected abstract void Killed(bool bHitHead);
-    protected abstract void PlayIdleAi();
-    protected abstract void PlayHideAi();
-    protected abstract void PlayReadyFightAi();
-    protected abstract void PlayFightingAi();
-    protected abstract void PlayRandomWalkAi();
-    protected abstract void PlayFindingPlayerAi();
-    protected abstract void PlayFindingDestroyAi();
-    protected abstract void PlayFightingDestroyAi();
-    protected abstract void PlayFindingEggAi();
-    protected abstract void PlayFightingEggAi();
+    protected virtual void PlayIdleAi() { }
+    protected virtual void PlayHideAi() { }
+    protected virtual void PlayReadyFightAi() { }
+    protected virtual void PlayFightingAi() { }
+    protected virtual void PlayRandomWalkAi() { }
+    protected virtual void PlayFindingPlayerAi() { }
+    protected virtual void PlayFindingDestroyAi() { }
+    protected virtual void PlayFightingDestroyAi() { }
+    protected virtual void PlayFindingEggAi() { }
+    protected virtual void PlayFightingEggAi() { }
 }

@@ -89,9 +89,7 @@ public class ZombieQModeManager : MonoBehaviour {
         }
         else if (killedCount >= total)
         {
-            GameR.gameManager.SetbWin(true);
-            GameR.gameManager.SetbGameOver(true);
-            OverUI.overUIScript.ShowGameOver(0);
+            GamePlayR.gamePlayR.EndRound(true);
         }
     }
 }

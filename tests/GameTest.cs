@@ -133,7 +133,7 @@ public abstract class GameTest : IDisposable
 	protected static void Shoot(GameObject part, float seconds)
 	{
 		Host.Press(Find("Play/Fire"), true);
-		for (float t = 0; t < seconds && part != null && GameR.gameState == GameState.GAMEPLAY; t += 0.05f)
+		for (float t = 0; t < seconds && part != null && part.GetComponent<Collider>().enabled && GameR.gameState == GameState.GAMEPLAY; t += 0.05f)
 		{
 			Scenes.Aim(part);
 			Host.Step();
@@ -142,10 +142,10 @@ public abstract class GameTest : IDisposable
 		Host.Step();
 	}
 
-	protected static void KillAll()
+	protected static void KillAll(string tag = "Zombie")
 	{
-		for (int i = 0; i < 20 && Zombies().Length > 0 && GameR.gameState == GameState.GAMEPLAY; i++)
-			Shoot(Zombies()[0].transform.Find("head").gameObject, 2f);
+		for (int i = 0; i < 20 && GameObject.FindGameObjectsWithTag(tag).Length > 0 && GameR.gameState == GameState.GAMEPLAY; i++)
+			Shoot(GameObject.FindGameObjectsWithTag(tag)[0].transform.Find("head").gameObject, 2f);
 	}
 
 	protected static bool Playing(GameObject go)

@@ -13,8 +13,13 @@ public class PlayTests : GameTest
 	/// <summary>The clips the object's sources are playing, joined by commas.</summary>
 	static string Clip(string path)
 	{
+		return Clip(Find(path));
+	}
+
+	static string Clip(GameObject go)
+	{
 		System.Collections.Generic.List<string> clips = new System.Collections.Generic.List<string>();
-		foreach (AudioSource source in Find(path).GetComponents<AudioSource>())
+		foreach (AudioSource source in go.GetComponents<AudioSource>())
 			if (source.isPlaying)
 				clips.Add(source.clip.name);
 		return string.Join(",", clips);
@@ -202,11 +207,12 @@ public class PlayTests : GameTest
 		Assert.Equal(1, ZombieQModeManager.headshots);
 		Assert.Contains("zombieDie", Clip("GamePlay"));
 		KillAll();
+		Assert.NotNull(Host.Find("ZombieDieExplosion(Clone)"));
+		Wait(2.1f);
 		Assert.Equal(GameState.QGAMEOVER, GameR.gameState);
 		Assert.Equal("你赢了!", Text("QOver/center/Result"));
 		Assert.Equal(new[] { "3", "3", "30" }, new[] { Text("killed/Value"), Text("HeadShot/Value"), Text("Reward/Value") });
 		Assert.Equal(5030, Player.coins);
-		Assert.NotNull(Host.Find("ZombieDieExplosion(Clone)"));
 	}
 
 	[Fact]
@@ -265,6 +271,8 @@ public class PlayTests : GameTest
 		Assert.InRange(Find("DTPanel/BreakBomb").GetComponent<UISlider>().value, 0.2f, 0.5f);
 		Wait(3f);
 		Assert.Equal(1, BreakBombModeManager.hasBreakedBombCount);
+		Assert.True(Shown("DTPanel/Win"));
+		Wait(2.1f);
 		Assert.Equal("你赢了!", Text("QOver/center/Result"));
 		Assert.Equal(2, GameR.modeManager.getBombBreakModeLevel(0));
 	}
@@ -274,6 +282,8 @@ public class PlayTests : GameTest
 	{
 		GameR.modeManager.setHostageRescueModeLevel(0, 2);
 		PlayLevel("03RescueHostageBtn", 1);
+		KillAll("Gangsters");
+		Assert.Equal("3/3", Text("righttop/Kills"));
 		while (!Scenes.Walk(Find("Hostage(Clone)"), 0.05f))
 			Host.Step();
 		Wait(1f);
@@ -281,8 +291,13 @@ public class PlayTests : GameTest
 		Wait(3f);
 		Assert.Equal("1/2", Text("righttop/TaskCount"));
 		Assert.False(Shown("DTPanel/RescueHostage"));
-		Assert.InRange(int.Parse(Text("righttop/Time/Value")), 110, 116);
-		Wait(116f);
+		int left = int.Parse(Text("righttop/Time/Value"));
+		Touch("Play/leftbotton/RecommandWP");
+		Wait(5f);
+		Touch("TjWp/bottom/OK");
+		Wait(1f);
+		Assert.Equal(left - 6, int.Parse(Text("righttop/Time/Value")));
+		Wait(left);
 		Assert.Equal("时间到", Text("QOver/center/Result"));
 		Assert.Equal(2, GameR.modeManager.getHostageRescueModeLevel(0));
 	}
@@ -318,7 +333,7 @@ public class PlayTests : GameTest
 	{
 		PlayRound("ZombieMode");
 		KillAll();
-		Wait(3.1f);
+		Wait(5.1f);
 		Assert.True(Shown("Stars/Star3"));
 		Assert.Equal(3, GameR.modeManager.getStars(GameMode.ZombieMode, 0, 1));
 		Assert.Equal(2, GameR.modeManager.zombieModeLevel);
@@ -383,19 +398,59 @@ public class PlayTests : GameTest
 	}
 
 	[Fact]
-	public void CompetitiveResultsCountForTheirMapAndRankShowsTheirWins()
+	public void ACompetitiveRoundIsWonByKillingEveryGangsterWithShotsAndAGrenadeAndCountsForItsMap()
 	{
 		PlayLevel("01CompetitiveBtn", 2);
 		Assert.True(Shown("DTPanel/Rounds"));
 		Assert.Equal("1", Text("DTPanel/Rounds/Count"));
-		GangsterQModeManager.killedCount = 4;
-		GameR.gameManager.SetbWin(true);
-		OverUI.overUIScript.ShowGameOver(0);
+		GameObject gangster = GameObject.FindGameObjectsWithTag("Gangsters")[0];
+		gangster.transform.position = Vector3.zero;
+		Touch("Play/GenageBtn");
+		Shoot(gangster, 0.05f);
+		Wait(1f);
+		Assert.Equal("GangstersDeath", gangster.tag);
+		Touch("Play/SwitchBtn");
+		KillAll("Gangsters");
+		Assert.Equal("4/4", Text("righttop/Kills"));
+		Assert.True(Shown("DTPanel/Win"));
+		Wait(2.1f);
+		Assert.Equal("你赢了!", Text("QOver/center/Result"));
+		Assert.Equal(new[] { "4", "3", "80" }, new[] { Text("killed/Value"), Text("HeadShot/Value"), Text("Reward/Value") });
 		Assert.Equal(new[] { 1, 4 }, new[] { Player.CWin, Player.CKills });
 		Player.getCTJ(1);
 		Assert.Equal(0, Player.CWin);
 		Touch("QOver/bottom/RankBtn");
 		Assert.Equal("org.roid.sharp.ILBridge.ShowLeaderboardsRequested(1, 6)", AndroidJavaClass.calls[AndroidJavaClass.calls.Count - 1]);
+	}
+
+	[Fact]
+	public void GangstersInSightFireWithTheirGunsSoundsReloadAndKillThePlayer()
+	{
+		PlayLevel("01CompetitiveBtn", 1);
+		GameObject shooter = null;
+		for (int i = 0; i < 2400 && shooter == null; i++)
+		{
+			Host.Step();
+			foreach (GameObject gangster in GameObject.FindGameObjectsWithTag("Gangsters"))
+				if (Clip(gangster) != "")
+					shooter = gangster;
+		}
+		Assert.Contains(Clip(shooter), new[] { "m4shoot1", "m4shoot2", "ak47Shoot" });
+		for (int i = 0; i < 400 && !Clip(shooter).ToLower().Contains("clipout"); i++)
+			Host.Step();
+		Assert.Contains("lipout", Clip(shooter));
+		float blood = Player.blood;
+		Assert.True(blood < 100f);
+		GameR.bSound = false;
+		Wait(5f);
+		Assert.True(Player.blood < blood);
+		Assert.Empty(Clip(shooter));
+		for (int i = 0; i < 2400 && !GameR.gameManager.bGameOver; i++)
+			Host.Step();
+		Assert.True(Shown("DTPanel/Lost"));
+		Wait(2.1f);
+		Assert.Equal("你失败了", Text("QOver/center/Result"));
+		Assert.Equal(0f, Player.blood);
 	}
 
 	[Fact]
@@ -439,14 +494,14 @@ public class PlayTests : GameTest
 		Assert.True(Shown("DTPanel/Warning"));
 		Assert.Equal("2", wave.text);
 		Assert.NotNull(Host.Find("MediumBoss(Clone)"));
-		QDT.qdt.ShowResult(true, false);
-		Assert.True(Shown("DTPanel/Lost") && !Shown("DTPanel/Win"));
-		OverUI.overUIScript.ShowGameOver(0);
-		Assert.False(Shown("DTPanel/Lost"));
+		KillAll();
+		Assert.True(Shown("DTPanel/Win") && !Shown("DTPanel/Lost") && !Shown("QOver"));
+		Wait(2.1f);
+		Assert.True(Shown("QOver") && !Shown("DTPanel/Win"));
 	}
 
 	[Fact]
-	public void WeaponCrystalAndGangsterSoundsPlayTheirChainsAndAllStaySilentWithSoundOff()
+	public void WeaponAndCrystalSoundsPlayTheirChainsAndAllStaySilentWithSoundOff()
 	{
 		GameR.weaponManager.GetWeapon((int)GUNS.AWP).setActive(true);
 		GameR.weaponManager.EquipeGun((int)GUNS.AWP);
@@ -456,19 +511,11 @@ public class PlayTests : GameTest
 		Assert.Equal("Shoot", Clip("Weapons/AWP"));
 		Wait(0.65f);
 		Assert.Contains("boltpullback", Clip("Weapons/AWP"));
-		GangsterSoundControllerNew gangster = Find("UI").AddComponent<GangsterSoundControllerNew>();
-		Host.Step();
-		gangster.AK47ClipSound();
-		Assert.Equal("ak37Clipout", Clip("UI"));
-		Wait(1.7f);
-		Assert.Equal("ak47Clipin", Clip("UI"));
 		GameR.bSound = false;
 		Host.Step();
 		Assert.Empty(Clip("Crystal"));
 		Wait(2f);
-		gangster.M4a1ShootSound();
 		Touch("Play/ReloadBtn");
-		Assert.Empty(Clip("UI"));
 		Assert.Empty(Clip("Weapons/AWP"));
 	}
 

@@ -164,8 +164,6 @@ public class FPSPlayer : MonoBehaviour
 		if (player.blood > 0f)
 			return;
 		player.setBlood(0f);
-		GameR.gameManager.SetbGameOver(true);
-		GameR.gameManager.SetbWin(false);
-		OverUI.overUIScript.ShowGameOver(0);
+		GamePlayR.gamePlayR.EndRound(false);
 	}
 }
