@@ -1,6 +1,7 @@
 // The menu scene "UI2" as the editor saved it: the main menu and its sibling panels, the weapon panel one
 // level higher, and the equipment hub, whose root stays inactive until the shop first opens. Buttons
-// that the state router serves send their click to BtnClick; the main menu's own go to MenuFps1.
+// that the state router serves send their click to BtnClick; the main menu's own and the Store frame's go
+// to MenuFps1.
 using UnityEngine;
 
 public static class MenuScene
@@ -35,7 +36,7 @@ public static class MenuScene
 		foreach (string path in new string[] { "Store/Store/lt BUTTON/LevelBtn", "Store/Store/lt BUTTON/weaponBtn", "Store/Store/lt BUTTON/ShopBtn",
 			"Store/Store/lt BUTTON/rankBtn", "Store/Store/topRIGHT/PlayBtn", "Store/Store/WatchVideo", "Store/Store/Task" })
 		{
-			Scenes.Button(p, path, route);
+			Scenes.Button(p, path, menu.OnClick);
 			Scenes.Label(p, path + "/Label");
 		}
 		Scenes.Go(p, "Store/Store/Game1");
@@ -130,7 +131,7 @@ public static class MenuScene
 		equip.priceLabel = Scenes.Label(h, "AESW/Equip/Price");
 		Scenes.Button(h, "AESW/Equip/Buy", route);
 		hub.AddComponent<ShopUI>().shopObj = Scenes.Go(h, "AESW/ShopTab");
-		Scenes.Buttons(h, route, "ShopTab/buy1", "ShopTab/buy2", "ShopTab/buy3", "ShopTab/buy4");
+		Scenes.Buttons(h, route, "AESW/ShopTab/buy1", "AESW/ShopTab/buy2", "AESW/ShopTab/buy3", "AESW/ShopTab/buy4");
 
 		AttributeUI attribute = hub.AddComponent<AttributeUI>();
 		attribute.attributeObj = Scenes.Go(h, "AESW/Attribute");

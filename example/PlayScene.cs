@@ -142,6 +142,8 @@ public static class PlayScene
 		play.leftTime = Scenes.Label(p, "Play/righttop/Time/Value");
 		play.task = Scenes.Label(p, "Play/righttop/TaskCount");
 		play.taskname = Scenes.Label(p, "Play/righttop/Task/Task");
+		Scenes.Hidden(Scenes.Go(p, "Play/righttop/Time"));
+		Scenes.Hidden(Scenes.Go(p, "Play/righttop/Task"));
 		Scenes.Label(p, "Play/leftbotton/RecommandWP/Label");
 		play.medicalSS = Scenes.Sprite(p, "Play/MedicalBtn/Icon", atlas);
 		play.clipSS = Scenes.Sprite(p, "Play/ClipCount/Icon", atlas);

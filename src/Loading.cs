@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The loading screen of the first start; after a short load it gives way to the menu.
+/// The loading screen of the first start covers the menu; after a short load it gives way to it.
 /// </summary>
 public class Loading : MonoBehaviour {
 
@@ -20,6 +20,7 @@ public class Loading : MonoBehaviour {
         loadingObj.SetActive(bShow);
         if (bShow)
         {
+            MenuFps1.menuScript.menuFps1.SetActive(false);
             GameR.SetGameState(GameState.LOADING);
             Invoke("LoadOk", loadTime);
         }

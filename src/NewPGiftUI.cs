@@ -15,8 +15,6 @@ public class NewPGiftUI : PopupUI {
     {
         if (bShow)
             ShowPopup(GameState.NEWPGIFT);
-        else
-            panel.SetActive(false);
     }
 
     public void NewPGiftBtnResponse()

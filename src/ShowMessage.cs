@@ -17,7 +17,7 @@ public class ShowMessage : MonoBehaviour {
 
     public void showMsg(string text)
     {
-        Debug.Log("ShowMessage:" + text);
+        Debug.Log("dev--ShowMessage--showMsg:" + text);
         label.text = text;
         label.gameObject.SetActive(true);
         showing++;

@@ -35,11 +35,12 @@ public class StoreFps1 : MonoBehaviour {
     }
 
     /// <summary>
-    /// The first time, AESWComm's own Start opens the hub on its weapon tab.
+    /// The hub alone is shown. The first time, AESWComm's own Start opens it on its weapon tab.
     /// </summary>
     public void ShowShop()
     {
         bool bStarted = AESWComm.aeswComm != null;
+        HideAll();
         hub.SetActive(true);
         if (bStarted)
         {

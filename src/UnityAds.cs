@@ -26,6 +26,9 @@ public class UnityAds : MonoBehaviour {
         if (result == ShowResult.Finished)
         {
             PlayerRManager.player.setCoins(PlayerRManager.player.coins + 5000);
+            // Before the hub first opens, the menu shows no coins to refresh.
+            if (Application.loadedLevel != 0 || CommonUI.commonUIScript)
+                ShopCoinsUI.shopCoinsUIScript.ShopCoinsRet();
         }
     }
 }

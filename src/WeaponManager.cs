@@ -27,10 +27,11 @@ public class WeaponR {
     public int clipPrice;
     public float attackPower;
     public bool bActive;
+    public string payItem;
     public int bullets;
     public int clips;
 
-    public WeaponR(GUNS gun, string spriteName, int price, QWPType type, bool bSniper, int bulletsPerClip, int clips, int clipPrice, float attackPower, bool bActive)
+    public WeaponR(GUNS gun, string spriteName, int price, QWPType type, bool bSniper, int bulletsPerClip, int clips, int clipPrice, float attackPower, bool bActive, string payItem)
     {
         index = (int)gun;
         name = gun.ToString();
@@ -41,6 +42,7 @@ public class WeaponR {
         this.bulletsPerClip = bulletsPerClip;
         this.clipPrice = clipPrice;
         this.attackPower = attackPower;
+        this.payItem = payItem;
         bullets = bulletsPerClip;
         setActive(PlayerPrefs.GetInt("WeaponActive" + index, bActive ? 1 : 0) == 1, true);
         setClips(PlayerPrefs.GetInt("WeaponClips" + index, clips), true);
@@ -76,17 +78,18 @@ public class WeaponR {
 /// </summary>
 public class WeaponManager {
 
-    // sprite, price in coins, type, sniper, bullets per clip, clips at first, clip price, attack power, unlocked at first
+    // sprite, price in coins, type, sniper, bullets per clip, clips at first, clip price, attack power, unlocked at first,
+    // store item when sold for money
     WeaponR[] weapons = {
-        new WeaponR(GUNS.Galil,     "ak47_gold", 0,     QWPType.MAINGUN, false, 35, 5, 100, 25,  true),
-        new WeaponR(GUNS.P90,       "p90",       3000,  QWPType.MAINGUN, false, 50, 3, 150, 20,  false),
-        new WeaponR(GUNS.M4A1,      "m4a1",      6000,  QWPType.MAINGUN, false, 30, 3, 200, 35,  false),
-        new WeaponR(GUNS.AWP,       "awp",       9000,  QWPType.MAINGUN, true,  10, 3, 300, 100, false),
-        new WeaponR(GUNS.TMP,       "tmp",       0,     QWPType.SUBGUN,  false, 30, 5, 80,  15,  true),
-        new WeaponR(GUNS.Mac10,     "mac10",     2000,  QWPType.SUBGUN,  false, 30, 3, 100, 18,  false),
-        new WeaponR(GUNS.Barrett,   "barrett",   30000, QWPType.MAINGUN, true,  5,  3, 500, 150, false),
-        new WeaponR(GUNS.Fiveseven, "fiveseven", 4000,  QWPType.SUBGUN,  false, 20, 3, 120, 30,  false),
-        new WeaponR(GUNS.Bomb,      "grenade",   0,     QWPType.SUBGUN,  false, 0,  0, 0,   100, true),
+        new WeaponR(GUNS.Galil,     "ak47_gold", 0,     QWPType.MAINGUN, false, 35, 5, 100, 25,  true,  null),
+        new WeaponR(GUNS.P90,       "p90",       3000,  QWPType.MAINGUN, false, 50, 3, 150, 20,  false, null),
+        new WeaponR(GUNS.M4A1,      "m4a1",      6000,  QWPType.MAINGUN, false, 30, 3, 200, 35,  false, null),
+        new WeaponR(GUNS.AWP,       "awp",       9000,  QWPType.MAINGUN, true,  10, 3, 300, 100, false, null),
+        new WeaponR(GUNS.TMP,       "tmp",       0,     QWPType.SUBGUN,  false, 30, 5, 80,  15,  true,  null),
+        new WeaponR(GUNS.Mac10,     "mac10",     2000,  QWPType.SUBGUN,  false, 30, 3, 100, 18,  false, null),
+        new WeaponR(GUNS.Barrett,   "barrett",   30000, QWPType.MAINGUN, true,  5,  3, 500, 150, false, "weapon_barrett"),
+        new WeaponR(GUNS.Fiveseven, "fiveseven", 4000,  QWPType.SUBGUN,  false, 20, 3, 120, 30,  false, null),
+        new WeaponR(GUNS.Bomb,      "grenade",   0,     QWPType.SUBGUN,  false, 0,  0, 0,   100, true,  null),
     };
 
     public WeaponR GetWeapon(int index)
@@ -154,7 +157,7 @@ public class WeaponManager {
     /// </summary>
     public string getPayItemName(GUNS gun)
     {
-        return gun == GUNS.Barrett ? "weapon_barrett" : null;
+        return weapons[(int)gun].payItem;
     }
 }
 

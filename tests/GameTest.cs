@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
 using Xunit;
 
@@ -35,6 +36,8 @@ public abstract class GameTest : IDisposable
 		GameR.modeManager = new ModeManager();
 		GameR.mapManager = new MapManager();
 		GameR.sensitivityValue = PlayerPrefs.GetFloat("SensitivityValue", 1f);
+		GameR.smoothSpeed = PlayerPrefs.GetFloat("SmoothSpeed", 1f);
+		RewardBasedVideoAd.loads.Clear();
 		PlayerRManager.player = new PlayerR();
 		MenuFps1.bStarted = false;
 		Egg.bHasEgg = false;

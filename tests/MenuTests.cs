@@ -8,7 +8,7 @@ public class MenuTests : GameTest
 	public void FirstStartLoadsThenShowsTheMenuAndALaterReturnGoesToLevels()
 	{
 		Assert.Equal(GameState.LOADING, GameR.gameState);
-		Assert.True(Shown("Loading/Exit/Loading"));
+		Assert.True(Shown("Loading/Exit/Loading") && !Shown("MainMenu"));
 		Wait(2.5f);
 		Assert.Equal(GameState.MENU, GameR.gameState);
 		Assert.False(Shown("Loading"));
@@ -51,9 +51,9 @@ public class MenuTests : GameTest
 		Touch("Setting/OK");
 		Assert.Equal(GameState.LEVEL, GameR.gameState);
 		Assert.True(Shown("Panels/Level"));
-		Escape();
-		Touch("Menu/bottom/ShopBtn");
+		Touch("Store/Store/lt BUTTON/ShopBtn");
 		Assert.Equal(GameState.WEAPON, GameR.gameState);
+		Assert.True(Shown("Hub") && !Shown("Panels/Level") && !Shown("Panels/Store"));
 		Escape();
 		Assert.False(Shown("Hub"));
 		Touch("Menu/bottom/MoreBtn");
@@ -90,8 +90,11 @@ public class MenuTests : GameTest
 		GameObject sounds = Find("UI Root");
 		Touch("Menu/PlayBtn");
 		Assert.True(Playing(sounds));
+		Escape();
+		Touch("Menu/bottom/SettingBtn");
+		Touch("Setting/LevelBtn(Clone)");
+		Touch("Setting/OK");
 		Wait(1.1f);
-		GameR.bSound = false;
 		Touch("Level/wplist/mission02");
 		Assert.Equal(GameState.LEVELSELECT, GameR.gameState);
 		Assert.Equal(2, GameR.mapManager.curMapIndex);
@@ -111,6 +114,7 @@ public class MenuTests : GameTest
 			Assert.Equal(states[i], GameR.gameState);
 			for (int j = 0; j < 4; j++)
 				Assert.Equal(i == j, Shown(panels[j]));
+			Assert.Equal(i == 1, Shown("ShopTab/buy1"));
 			Assert.True(Shown("AESW/" + tabs[i] + "/Pitch"));
 			Assert.Same(Find("AESW/" + tabs[i]).transform, Find("TabEf").transform.parent);
 		}
@@ -285,7 +289,9 @@ public class MenuTests : GameTest
 		Assert.Equal(5000, Player.coins);
 		Assert.False(GameR.weaponManager.GetWeapon((int)GUNS.Barrett).bActive);
 		GameR.weaponManager.GetWeapon((int)GUNS.Barrett).setActive(true);
-		Assert.Equal(-1, WeaponRecommend.getRecommendWeaponIndex());
+		Touch("AESW/BackButton");
+		Touch("Mode/ZombieMode");
+		Assert.False(Shown("Recommand/Gun"));
 	}
 
 	[Fact]
@@ -344,6 +350,9 @@ public class MenuTests : GameTest
 		Assert.True(GameR.weaponManager.GetWeapon((int)GUNS.P90).bActive);
 		Assert.Equal((int)GUNS.P90, GameR.weaponManager.getCurSelectedMainGun());
 		Assert.Equal(8, GameR.propManager.getMedical().count);
-		Assert.Equal((int)GUNS.M4A1, WeaponRecommend.getRecommendWeaponIndex());
+		ToHub();
+		Touch("AESW/BackButton");
+		Touch("Mode/ZombieMode");
+		Assert.Equal("卡宾枪", Text("Recommand/Gun/Name"));
 	}
 }

@@ -32,6 +32,7 @@ public class PlayTests : GameTest
 		Assert.Equal(new[] { "35/5", "X3", "5000", "X2", "0/3", "1" }, new[] { Text("ClipCount/Count"), Text("MedicalBtn/Count"),
 			Text("righttop/Coins"), Text("Decoy/Count"), Text("righttop/Kills"), Text("righttop/Level/Value") });
 		Assert.Equal("p90", Find("RecommandWP/Sprite").GetComponent<UISprite>().spriteName);
+		Assert.False(Shown("righttop/Time") || Shown("righttop/Task"));
 		UISprite medical = Find("MedicalBtn/Icon").GetComponent<UISprite>();
 		GameR.propManager.getMedical().setCount(0, false);
 		Host.Step();
@@ -262,6 +263,7 @@ public class PlayTests : GameTest
 	{
 		PlayLevel("02BreakBombBtn", 1);
 		Assert.Equal("90", Text("righttop/Time/Value"));
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Gangsters").Length);
 		while (!Scenes.Walk(Find("BombSite(Clone)"), 0.05f))
 			Host.Step();
 		Host.Step();
@@ -353,7 +355,7 @@ public class PlayTests : GameTest
 		Assert.Equal(3, AndroidJavaClass.calls.Count);
 		FinishVideos();
 		Touch("QOver/WatchVideo");
-		Assert.Equal(10030, Player.coins);
+		Assert.Equal("10030", Text("righttop/Coins"));
 		Escape();
 		Assert.Equal(GameState.PROGRESS, GameR.gameState);
 		Wait(0.5f);
@@ -544,6 +546,6 @@ public class PlayTests : GameTest
 	public void AdsLoadTheRewardedVideoThroughTheAdSdk()
 	{
 		PlayRound("ZombieMode");
-		Assert.Same(RewardBasedVideoAd.Instance, Ads.ads.rewardBasedVideo);
+		Assert.Equal(new[] { "YOUR_ADMOB_REWARDED_UNIT_ID" }, RewardBasedVideoAd.loads);
 	}
 }

@@ -34,16 +34,12 @@ public class WeaponBehavior : MonoBehaviour
 	public float fireRate = 0.1f;
 	public float range = 100f;
 	public float throwForce = 600f;
-	public int bulletsLeft;
-	public int ammo;
 	float lastShot = -100f;
 
-	/// <summary>Takes the loaded and spare counts from the current weapon.</summary>
+	/// <summary>The kit's weapon takes its counts from the game here; this one reads them from the current
+	/// weapon at each shot, so there is nothing to take.</summary>
 	public void SetAmmo()
 	{
-		WeaponR wr = GameR.weaponManager.GetCurSelectWeapon();
-		bulletsLeft = wr.bullets;
-		ammo = wr.clips;
 	}
 
 	void Update()
@@ -73,14 +69,12 @@ public class WeaponBehavior : MonoBehaviour
 			return;
 		wr.setClips(wr.clips - 1, false);
 		wr.bullets = wr.bulletsPerClip;
-		SetAmmo();
 		SendMessage("ClipSound", SendMessageOptions.DontRequireReceiver);
 	}
 
 	void Fire(WeaponR wr, Transform cam)
 	{
 		wr.bullets--;
-		SetAmmo();
 		PlayerR player = PlayerRManager.player;
 		player.shootCount++;
 		SendMessage("ShootSound", SendMessageOptions.DontRequireReceiver);

@@ -1,5 +1,7 @@
-// Stand-in for the Google Mobile Ads SDK: requests are logged; no ad loads or shows here.
+// Stand-in for the Google Mobile Ads SDK: requests are logged and each load is recorded; no ad loads or
+// shows here.
 using System;
+using System.Collections.Generic;
 
 namespace GoogleMobileAds.Api
 {
@@ -18,6 +20,9 @@ namespace GoogleMobileAds.Api
 	{
 		static readonly RewardBasedVideoAd instance = new RewardBasedVideoAd();
 
+		/// <summary>The unit id of each load, in order.</summary>
+		public static readonly List<string> loads = new List<string>();
+
 		public static RewardBasedVideoAd Instance
 		{
 			get { return instance; }
@@ -28,6 +33,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
 			UnityEngine.Debug.Log("RewardBasedVideoAd.LoadAd " + adUnitId);
+			loads.Add(adUnitId);
 		}
 	}
 

@@ -194,11 +194,6 @@ namespace UnityEngine
 			return go.GetComponents<T>();
 		}
 
-		public T GetComponentInChildren<T>()
-		{
-			return go.GetComponentInChildren<T>();
-		}
-
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			return go.GetComponentsInChildren<T>(includeInactive);

@@ -28,7 +28,7 @@ namespace UnityEngine
 		/// <summary>Starts the program: the saved preferences are read, then scene 0 loads. A host that runs
 		/// several starts in one process gives freshStatics, to set the game's statics as a new process has
 		/// them; the clock keeps running.</summary>
-		public static void Start(string prefsPath, Action freshStatics = null, int seed = 0)
+		public static void Start(string prefsPath, Action freshStatics = null)
 		{
 			Scene.Clear();
 			Errors.Clear();
@@ -39,7 +39,7 @@ namespace UnityEngine
 			Application.pendingLevel = -1;
 			Application.pendingAsync = null;
 			PlayerPrefs.Load(prefsPath);
-			Random.InitState(seed);
+			Random.InitState(0);
 			if (freshStatics != null)
 				freshStatics();
 			LoadScene(0);

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum AudioRolloffMode { Logarithmic, Linear, Custom }
+	public enum AudioRolloffMode { Linear }
 
 	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 
@@ -61,7 +61,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float length;
 		public WrapMode wrapMode;
 	}
@@ -89,7 +88,7 @@ namespace UnityEngine
 				{
 					states = new Dictionary<string, AnimationState>();
 					foreach (AnimationClip clip in clips)
-						states[clip.name] = new AnimationState { name = clip.name, length = clip.length };
+						states[clip.name] = new AnimationState { length = clip.length };
 				}
 				AnimationState state;
 				return states.TryGetValue(name, out state) ? state : null;

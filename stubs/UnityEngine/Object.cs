@@ -12,7 +12,7 @@ namespace UnityEngine
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public class Object
 	{
@@ -60,11 +60,6 @@ namespace UnityEngine
 		public override string ToString()
 		{
 			return name + " (" + GetType().Name + ")";
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			return Scene.Instantiate(original, null, null);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
