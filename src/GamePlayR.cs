@@ -76,6 +76,7 @@ public class GamePlayR : MonoBehaviour {
         GameR.gameManager.SetbWin(win);
         GameR.gameManager.SetbGameOver(true);
         QDT.qdt.ShowResult(true, win);
+        PlayUI.playUIScript.StopCoroutine("ShowTime");
         Invoke("ShowGameOver", 2f);
     }
 

@@ -264,6 +264,8 @@ public class PlayTests : GameTest
 		PlayLevel("02BreakBombBtn", 1);
 		Assert.Equal("90", Text("righttop/Time/Value"));
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Gangsters").Length);
+		KillAll("Gangsters");
+		Wait(84f);
 		while (!Scenes.Walk(Find("BombSite(Clone)"), 0.05f))
 			Host.Step();
 		Host.Step();
@@ -274,6 +276,7 @@ public class PlayTests : GameTest
 		Wait(3f);
 		Assert.Equal(1, BreakBombModeManager.hasBreakedBombCount);
 		Assert.True(Shown("DTPanel/Win"));
+		Assert.Equal("1", Text("righttop/Time/Value"));
 		Wait(2.1f);
 		Assert.Equal("你赢了!", Text("QOver/center/Result"));
 		Assert.Equal(2, GameR.modeManager.getBombBreakModeLevel(0));

@@ -185,7 +185,7 @@ namespace UnityEngine
 			return go.transform.parent == null ? go.name : PathOf(go.transform.parent.gameObject) + "/" + go.name;
 		}
 
-		/// <summary>The object with this name or path ending; an active one first.</summary>
+		/// <summary>The object with this name or path ending; an active one whose collider, if any, is on (not a dead enemy) first.</summary>
 		public static GameObject Find(string nameOrPath)
 		{
 			GameObject inactive = null;
@@ -194,7 +194,8 @@ namespace UnityEngine
 				string path = PathOf(go);
 				if (go.name == nameOrPath || path == nameOrPath || path.EndsWith("/" + nameOrPath))
 				{
-					if (go.activeInHierarchy)
+					Collider collider = go.GetComponent<Collider>();
+					if (go.activeInHierarchy && (collider == null || collider.enabled))
 						return go;
 					if (inactive == null)
 						inactive = go;
