@@ -27,7 +27,7 @@ namespace UnityEngine
 
 		/// <summary>Starts the program: the saved preferences are read, then scene 0 loads. A host that runs
 		/// several starts in one process gives freshStatics, to set the game's statics as a new process has
-		/// them; the clock keeps running.</summary>
+		/// them; the clock starts again from 0, as in a new process.</summary>
 		public static void Start(string prefsPath, Action freshStatics = null)
 		{
 			Scene.Clear();
@@ -35,6 +35,7 @@ namespace UnityEngine
 			AndroidJavaClass.calls.Clear();
 			Advertisement.testResult = ShowResult.Skipped;
 			Time.timeScale = 1f;
+			Time.time = Time.unscaledTime = 0f;
 			Input.released.Clear();
 			Application.pendingLevel = -1;
 			Application.pendingAsync = null;
