@@ -39,7 +39,8 @@ public class Egg : MonoBehaviour {
 		
 		if (rest <= 0)
 		{
-			bHasEgg = false;
+			if (eggTran == transform)
+				bHasEgg = false;
 
 			Destroy(gameObject);
 		}
@@ -48,8 +49,10 @@ public class Egg : MonoBehaviour {
 	
 	void OnDestroy()
 	{		
-		// This clears the flag for any removal too, so zombies stop chasing an egg that is gone.
-		bHasEgg = false;
+		// This clears the flag for any removal of the tracked egg too, so zombies stop chasing an egg
+		// that is gone, but not while a newer egg is still there.
+		if (eggTran == transform)
+			bHasEgg = false;
 	}
 	
 	

@@ -260,9 +260,9 @@ public class QDT : MonoBehaviour {
     {
         breakBombSlider.gameObject.SetActive(true);
         breakBombSlider.value = 0;
-        // At 0.3 per second a full fill takes about 3.3 seconds; after passing 1 the loop exits on
-        // its next check.
-        while( breakBombSlider.value <= 1.0f )
+        // At 0.3 per second a full fill takes about 3.3 seconds; the slider stops at 1, and on
+        // reaching it the loop exits on its next check.
+        while( breakBombSlider.value < 1.0f )
         {
             // Any state other than START abandons the fill, leaving the slider visible at its
             // partial value.
@@ -312,7 +312,7 @@ public class QDT : MonoBehaviour {
     {
         rescueHostageSlider.gameObject.SetActive(true);
         rescueHostageSlider.value = 0;
-        while (rescueHostageSlider.value <= 1.0f)
+        while (rescueHostageSlider.value < 1.0f)
         {
             if (GameR.gameState != GameState.START)
             {

@@ -145,6 +145,7 @@ public class RecommandEquiped : MonoBehaviour {
         if (rWpIndex != -1)
         {
             WeaponR wp = GameR.weaponManager.GetWeapon(rWpIndex);
+            recommandGun.transform.parent.gameObject.SetActive(true);
             recommandGun.spriteName = wp.spriteName;
             recommandGunName.text = ChangeWeaponName(wp.name);
             Transform coinTrans = recommandGunPrice.transform.FindChild("coin");
@@ -162,8 +163,7 @@ public class RecommandEquiped : MonoBehaviour {
         }
         else
         {
-            // Nothing here reactivates this block, so once hidden it stays hidden even if a later
-            // call finds a recommendation.
+            // A later call that finds a recommendation shows the block again.
             recommandGun.transform.parent.gameObject.SetActive(false);
         }
     }

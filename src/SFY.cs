@@ -12,9 +12,8 @@ public class SFY : MonoBehaviour
         if (AdjustGui.xScale > AdjustGui.yScale)
         {
             localScale = transform.localScale;
-            // The 800s cancel, so x becomes yScale/xScale outright rather than a product with the
-            // old x.
-            localScale.x = 800f / AdjustGui.xScale  * AdjustGui.yScale / 800f;
+            // The 800s cancel, so x is multiplied by yScale/xScale, as y is below.
+            localScale.x *= 800f / AdjustGui.xScale  * AdjustGui.yScale / 800f;
         }
         else
         {

@@ -85,9 +85,9 @@ public class UpgradeUI : MonoBehaviour {
 			}
 			
 			// In this string, "$" is replaced by the next level and every "c" is replaced by the
-			// coins still needed, computed from the total and the unfilled part of the bar.
-			nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+ ((int)(ncs*(1.0f-defenseSlider.value))));
-            needCoins.text = "" + ((int)(ncs * (1.0f - defenseSlider.value)));
+			// coins still needed: the steps left to fill the bar, at one fiftieth of the total each.
+			nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+ (ncs/50*Mathf.CeilToInt((1.0f-defenseSlider.value)/0.06f)));
+            needCoins.text = "" + (ncs / 50 * Mathf.CeilToInt((1.0f - defenseSlider.value) / 0.06f));
 			Debug.Log("ncs:" + ncs);
 			Debug.Log("defenseSlider:" + (1.0f-defenseSlider.value));
 			
@@ -125,10 +125,10 @@ public class UpgradeUI : MonoBehaviour {
 		rightDefenseV.text=""+(PlayerRManager.player.level+1);
 		defenseSlider.value=PlayerRManager.player.levelUpgrade;
         int ncs = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.level + 1);
-        needCoins.text = "" + ((int)(ncs * (1.0f - defenseSlider.value)));
+        needCoins.text = "" + (ncs / 50 * Mathf.CeilToInt((1.0f - defenseSlider.value) / 0.06f));
 		
 		
-		nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+ ((int)(ncs*(1.0f-defenseSlider.value))));
+		nd.text=GameStringR.upgradeLevelNeedCoins.Replace("$",""+(PlayerRManager.player.level+1)).Replace("c",""+ (ncs/50*Mathf.CeilToInt((1.0f-defenseSlider.value)/0.06f)));
 		
 		tjUpgradeTo.text=GameStringR.tjUpgradeTo+GameR.modeManager.zombieModeLevel;
 	}

@@ -61,12 +61,9 @@ public class ZBSound : MonoBehaviour
 	
 	public void ZombieSound()
 	{			
-		// Returning early also skips the re-Invoke, so roaring stops for good once sound is turned
-		// off.
-		if (! GameR.bSound)
-			return;
-		
-		if (!zombieAudio.isPlaying)
+		// With sound off this roar is skipped, but the next one is still scheduled, so roaring goes
+		// on once sound is turned back on.
+		if (GameR.bSound && !zombieAudio.isPlaying)
 		{
 			// The clip arrays must not be empty, or indexing throws.
 			zombieAudio.clip = zombieSound[UnityEngine.Random.Range(0, zombieSound.Length)];

@@ -194,7 +194,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0.3f, Find("Attribute/Defense").GetComponent<UISlider>().value);
 		Touch("Attribute/Upgrade");
 		Assert.Equal(GameState.UPGRADEDEFENSE, GameR.gameState);
-		Assert.Equal("1400", Text("Upgrade/NeedCoins"));
+		Assert.Equal("480", Text("Upgrade/NeedCoins"));
 	}
 
 	[Fact]
@@ -210,7 +210,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, Player.level);
 		Assert.Equal("升级成功，当前等级2", Text("Panels/Message"));
 		Assert.True(Playing(Find("UI Root")));
-		Assert.Equal("升到3级还需3000金币", Text("Upgrade/ND"));
+		Assert.Equal("升到3级还需1020金币", Text("Upgrade/ND"));
 		Hold("Upgrade/UpgradeBtn", 0.05f);
 		Touch("Upgrade/OK");
 		Assert.Equal(GameState.Attribute, GameR.gameState);

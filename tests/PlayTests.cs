@@ -350,6 +350,11 @@ public class PlayTests : GameTest
 		Touch("QOver/bottom/RestartBtn");
 		Host.Step();
 		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
+		KillAll();
+		Wait(5.1f);
+		Touch("QOver/bottom/RestartBtn");
+		Host.Step();
+		Assert.Equal(2, ZombieQModeManager.curSelectLevel);
 		OverUI.overUIScript.ShowGameOver(0);
 		AndroidJavaClass.calls.Clear();
 		Touch("QOver/bottom/RateBtn");
@@ -358,7 +363,7 @@ public class PlayTests : GameTest
 		Assert.Equal(3, AndroidJavaClass.calls.Count);
 		FinishVideos();
 		Touch("QOver/WatchVideo");
-		Assert.Equal("10030", Text("righttop/Coins"));
+		Assert.Equal("10130", Text("righttop/Coins"));
 		Escape();
 		Assert.Equal(GameState.PROGRESS, GameR.gameState);
 		Wait(0.5f);

@@ -18,6 +18,11 @@ namespace UnityEngine
 		{
 			return f < 0f ? 0f : f > 1f ? 1f : f;
 		}
+
+		public static int CeilToInt(float f)
+		{
+			return (int)Math.Ceiling(f);
+		}
 	}
 
 	public struct Vector2
