@@ -64,8 +64,7 @@ public class MenuFps1 : MonoBehaviour
 	/// </summary>
 	public void OnClick()
 	{
-		string name;
-		name = UIButton.current.gameObject.name;
+		string name = UIButton.current.gameObject.name;
 		Debug.Log(name);
 		
 		switch (name) {
@@ -141,10 +140,10 @@ public class MenuFps1 : MonoBehaviour
 		this.menuFps1.transform.Find("Menu/TOP-RIGHT").localScale = Vector3.zero;
 		this.menuFps1.transform.Find("Menu/WatchVideo/Label").GetComponent<UILabel>().text = "+5000\n免费金币";
 		// The parent holds the sibling panels (Loading, Shop, Store, Rank, Setting, Level).
-		Transform transform = this.menuFps1.transform.parent;
-		transform.Find("Loading/Exit/Loading").GetComponent<UILabel>().text = "加载中...";
-		transform.Find("Shop/WatchVideo/Label").GetComponent<UILabel>().text = "+5000\n免费金币";
-		transform.Find("Shop/Shop/FreeCoinsBtn/Label").GetComponent<UILabel>().text = "免费";
+		Transform panels = this.menuFps1.transform.parent;
+		panels.Find("Loading/Exit/Loading").GetComponent<UILabel>().text = "加载中...";
+		panels.Find("Shop/WatchVideo/Label").GetComponent<UILabel>().text = "+5000\n免费金币";
+		panels.Find("Shop/Shop/FreeCoinsBtn/Label").GetComponent<UILabel>().text = "免费";
 		this.OnChinesizationStore();
 		this.OnChinesizationRank();
         this.OnChinesizationSetting();
@@ -154,64 +153,64 @@ public class MenuFps1 : MonoBehaviour
 
 	private void OnChinesizationStore()
 	{
-		Transform transform = this.menuFps1.transform.parent;
-		transform.Find("Store/Store/Game1").localScale = Vector3.zero;
-		transform.Find("Store/Store/lt BUTTON/LevelBtn/Label").GetComponent<UILabel>().text = "关卡";
-		transform.Find("Store/Store/lt BUTTON/weaponBtn/Label").GetComponent<UILabel>().text = "武器";
-		transform.Find("Store/Store/lt BUTTON/ShopBtn/Label").GetComponent<UILabel>().text = "商店";
-		transform.Find("Store/Store/lt BUTTON/rankBtn/Label").GetComponent<UILabel>().text = "排行榜";
-		transform.Find("Store/Store/topRIGHT/PlayBtn/Label").GetComponent<UILabel>().text = "开始";
-		transform.Find("Store/Store/WatchVideo/Label").GetComponent<UILabel>().text = "+5000\n免费金币";
-		transform.Find("Store/Store/topRIGHT/Slider/Label").GetComponent<UILabel>().text = "加载中";
-		transform.Find("Store/Store/Task/Label").GetComponent<UILabel>().text = "任务";
+		Transform panels = this.menuFps1.transform.parent;
+		panels.Find("Store/Store/Game1").localScale = Vector3.zero;
+		panels.Find("Store/Store/lt BUTTON/LevelBtn/Label").GetComponent<UILabel>().text = "关卡";
+		panels.Find("Store/Store/lt BUTTON/weaponBtn/Label").GetComponent<UILabel>().text = "武器";
+		panels.Find("Store/Store/lt BUTTON/ShopBtn/Label").GetComponent<UILabel>().text = "商店";
+		panels.Find("Store/Store/lt BUTTON/rankBtn/Label").GetComponent<UILabel>().text = "排行榜";
+		panels.Find("Store/Store/topRIGHT/PlayBtn/Label").GetComponent<UILabel>().text = "开始";
+		panels.Find("Store/Store/WatchVideo/Label").GetComponent<UILabel>().text = "+5000\n免费金币";
+		panels.Find("Store/Store/topRIGHT/Slider/Label").GetComponent<UILabel>().text = "加载中";
+		panels.Find("Store/Store/Task/Label").GetComponent<UILabel>().text = "任务";
 	}
 
 	private void OnChinesizationRank()
 	{
-		Transform transform = this.menuFps1.transform.parent;
-		transform.Find("Rank/Map1/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
-		transform.Find("Rank/Map1/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
-		transform.Find("Rank/Map1/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
-		transform.Find("Rank/Map2/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
-		transform.Find("Rank/Map2/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
-		transform.Find("Rank/Map2/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
-		transform.Find("Rank/Map3/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
-		transform.Find("Rank/Map3/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
-		transform.Find("Rank/Map3/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
-		transform.Find("Rank/Map4/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
-		transform.Find("Rank/Map4/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
-		transform.Find("Rank/Map4/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
+		Transform panels = this.menuFps1.transform.parent;
+		panels.Find("Rank/Map1/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
+		panels.Find("Rank/Map1/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
+		panels.Find("Rank/Map1/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
+		panels.Find("Rank/Map2/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
+		panels.Find("Rank/Map2/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
+		panels.Find("Rank/Map2/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
+		panels.Find("Rank/Map3/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
+		panels.Find("Rank/Map3/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
+		panels.Find("Rank/Map3/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
+		panels.Find("Rank/Map4/Map1Mode1/Label").GetComponent<UILabel>().text = "等级";
+		panels.Find("Rank/Map4/Map1Mode2/Label").GetComponent<UILabel>().text = "定制";
+		panels.Find("Rank/Map4/Map1Mode3/Label").GetComponent<UILabel>().text = "人质";
 	
-		transform.Find("Rank/Map1/Label").GetComponent<UILabel>().text = "地图:热沙漠区";
-		transform.Find("Rank/Map2/Label").GetComponent<UILabel>().text = "地图:中东";
-		transform.Find("Rank/Map3/Label").GetComponent<UILabel>().text = "地图:野生沙漠";
-		transform.Find("Rank/Map4/Label").GetComponent<UILabel>().text = "地图:私人庄园";
-		transform.Find("Rank/Label").GetComponent<UILabel>().text = "一张地图中每种模式的最高分之和";
+		panels.Find("Rank/Map1/Label").GetComponent<UILabel>().text = "地图:热沙漠区";
+		panels.Find("Rank/Map2/Label").GetComponent<UILabel>().text = "地图:中东";
+		panels.Find("Rank/Map3/Label").GetComponent<UILabel>().text = "地图:野生沙漠";
+		panels.Find("Rank/Map4/Label").GetComponent<UILabel>().text = "地图:私人庄园";
+		panels.Find("Rank/Label").GetComponent<UILabel>().text = "一张地图中每种模式的最高分之和";
 		
 	}
 
 	private void OnChinesizationSetting()
 	{
-		Transform transform = this.menuFps1.transform.parent;
-		transform.Find("Setting/DefenseDesc").GetComponent<UILabel>().text = "(一个金币可以增加一个防御点)";
-		transform.Find("Setting/Upgrade/Label").GetComponent<UILabel>().text = "升级";
-        transform.Find("Setting/Upgrade/Defense").GetComponent<UILabel>().text = transform.Find("Setting/Upgrade/Defense").GetComponent<UILabel>().text.Replace("Defense", "防御");
+		Transform panels = this.menuFps1.transform.parent;
+		panels.Find("Setting/DefenseDesc").GetComponent<UILabel>().text = "(一个金币可以增加一个防御点)";
+		panels.Find("Setting/Upgrade/Label").GetComponent<UILabel>().text = "升级";
+        panels.Find("Setting/Upgrade/Defense").GetComponent<UILabel>().text = panels.Find("Setting/Upgrade/Defense").GetComponent<UILabel>().text.Replace("Defense", "防御");
 		// The level button is cloned so the new sound toggle reuses its look.
-		Transform transform2 = UnityEngine.Object.Instantiate<Transform>(transform.Find("Store/Store/lt BUTTON/LevelBtn"));
-		transform2.Find("Label").GetComponent<UILabel>().text = "声音:开";
-		this.soundLabel = transform2.Find("Label").GetComponent<UILabel>();
-		transform2.parent = transform.Find("Setting");
-		transform2.transform.localPosition = new Vector3(0f, -124f, 0f);
+		Transform soundToggle = Instantiate(panels.Find("Store/Store/lt BUTTON/LevelBtn"));
+		soundToggle.Find("Label").GetComponent<UILabel>().text = "声音:开";
+		this.soundLabel = soundToggle.Find("Label").GetComponent<UILabel>();
+		soundToggle.parent = panels.Find("Setting");
+		soundToggle.localPosition = new Vector3(0f, -124f, 0f);
 		// Assigning Transform.parent keeps the world scale, so the local scale is reset to one
 		// afterwards.
-		transform2.localScale = Vector3.one;
+		soundToggle.localScale = Vector3.one;
 		// The copied UIButton still carries the level button's onClick. It is destroyed
 		// immediately, not at frame end, so the GetComponent call below finds only the fresh
 		// button.
-		UnityEngine.Object.DestroyImmediate(transform2.GetComponent<UIButton>());
-		transform2.gameObject.AddComponent<UIButton>();
-		this.soundButton = transform2.GetComponent<UIButton>();
-		this.soundButton.onClick.Add(new EventDelegate(new EventDelegate.Callback(this.MusicMute)));
+		DestroyImmediate(soundToggle.GetComponent<UIButton>());
+		soundToggle.gameObject.AddComponent<UIButton>();
+		this.soundButton = soundToggle.GetComponent<UIButton>();
+		this.soundButton.onClick.Add(new EventDelegate(this.MusicMute));
 		// GetInt returns 0 for a missing key, so sound starts on until the player mutes it.
 		if (PlayerPrefs.GetInt("IsMute") == 0)
 		{
@@ -227,36 +226,36 @@ public class MenuFps1 : MonoBehaviour
 
 	private void OnChinesizationLevel()
 	{
-		Transform transform = this.menuFps1.transform.parent;
-		transform.Find("LevelInfoPanel/all/Slider/Label").GetComponent<UILabel>().text = "加载中";
-		transform.Find("LevelInfoPanel/all/PlayBtn/Background/Label").GetComponent<UILabel>().text = "开始";
-		transform.Find("LevelInfoPanel/all/Label").GetComponent<UILabel>().text = "拆除10枚炸弹";
-		transform.Find("LevelInfoPanel/all/Label2").GetComponent<UILabel>().text = "拆除10枚炸弹";
-		transform.Find("Level/mode/03RescueHostageBtn/Label").GetComponent<UILabel>().text = "营救";
-		transform.Find("Level/mode/01CompetitiveBtn/Label").GetComponent<UILabel>().text = "歹徒";
-		transform.Find("Level/mode/02BreakBombBtn/Label").GetComponent<UILabel>().text = "关卡";
-		transform.Find("Level/gAndAi/SliderBar/Label").GetComponent<UILabel>().text = "歹徒机器人";
-		transform.Find("Level/gAndAi/Add/gC").GetComponent<UILabel>().text = "数量";
-		transform.Find("Level/wplist/mission01/UI_frame00/Result").GetComponent<UILabel>().text = "热沙漠区";
-		transform.Find("Level/wplist/mission02/UI_frame00/Result").GetComponent<UILabel>().text = "野生沙漠";
-		transform.Find("Level/wplist/mission03/UI_frame00/Result").GetComponent<UILabel>().text = "中东";
-        transform.Find("Level/wplist/mission04/UI_frame00/Result").GetComponent<UILabel>().text = "私人庄园";
+		Transform panels = this.menuFps1.transform.parent;
+		panels.Find("LevelInfoPanel/all/Slider/Label").GetComponent<UILabel>().text = "加载中";
+		panels.Find("LevelInfoPanel/all/PlayBtn/Background/Label").GetComponent<UILabel>().text = "开始";
+		panels.Find("LevelInfoPanel/all/Label").GetComponent<UILabel>().text = "拆除10枚炸弹";
+		panels.Find("LevelInfoPanel/all/Label2").GetComponent<UILabel>().text = "拆除10枚炸弹";
+		panels.Find("Level/mode/03RescueHostageBtn/Label").GetComponent<UILabel>().text = "营救";
+		panels.Find("Level/mode/01CompetitiveBtn/Label").GetComponent<UILabel>().text = "歹徒";
+		panels.Find("Level/mode/02BreakBombBtn/Label").GetComponent<UILabel>().text = "关卡";
+		panels.Find("Level/gAndAi/SliderBar/Label").GetComponent<UILabel>().text = "歹徒机器人";
+		panels.Find("Level/gAndAi/Add/gC").GetComponent<UILabel>().text = "数量";
+		panels.Find("Level/wplist/mission01/UI_frame00/Result").GetComponent<UILabel>().text = "热沙漠区";
+		panels.Find("Level/wplist/mission02/UI_frame00/Result").GetComponent<UILabel>().text = "野生沙漠";
+		panels.Find("Level/wplist/mission03/UI_frame00/Result").GetComponent<UILabel>().text = "中东";
+        panels.Find("Level/wplist/mission04/UI_frame00/Result").GetComponent<UILabel>().text = "私人庄园";
     }
 
 	private void OnChinesizationWeapon()
 	{
 		// The weapon panel sits one level higher than the other panels.
-		Transform transform = this.menuFps1.transform.parent.parent;
+		Transform menuRoot = this.menuFps1.transform.parent.parent;
 		// WeaponW1 to WeaponW4 live under all2, and WeaponW5 to WeaponW8 under all2/GameObject.
 		for (int i = 1; i < 5; i++)
 		{
-			string name = "WeaponPanel/All/weaponlist/Scroll View/All/all2/WeaponW" + i + "/Equip";
-			transform.Find(name).GetComponent<UILabel>().text = "已装备";
+			string path = "WeaponPanel/All/weaponlist/Scroll View/All/all2/WeaponW" + i + "/Equip";
+			menuRoot.Find(path).GetComponent<UILabel>().text = "已装备";
 		}
 		for (int j = 5; j < 9; j++)
 		{
-			string name2 = "WeaponPanel/All/weaponlist/Scroll View/All/all2/GameObject/WeaponW" + j + "/Equip";
-			transform.Find(name2).GetComponent<UILabel>().text = "已装备";
+			string path = "WeaponPanel/All/weaponlist/Scroll View/All/all2/GameObject/WeaponW" + j + "/Equip";
+			menuRoot.Find(path).GetComponent<UILabel>().text = "已装备";
 		}
 	}
 

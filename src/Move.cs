@@ -12,6 +12,6 @@ public class Move : MonoBehaviour
 	{
 		// Moves along local forward at moveSpeed units per second. At 60 fps and speed 10, that is
 		// about 0.167 per frame.
-		base.transform.Translate(Vector3.forward * this.moveSpeed * Time.deltaTime);
+		transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
 	}
 }
