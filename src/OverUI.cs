@@ -238,7 +238,7 @@ public class OverUI : MonoBehaviour {
 				// With integer counts, 7 hits from 10 shots gives 0.7. That is not above 0.7, so
 				// it earns two stars, and 8 from 10 earns three. If shootCount is zero, 0/0 gives
 				// NaN, every comparison is false, and the else branch gives one star.
-				float score=(float)p.shoothited/(float)p.shootCount;
+				float score=(float)p.shoothited/p.shootCount;
 				if(score>0.7f){
 					// Stars appear one per second, and ShowCBtn follows one second after the last
 					// star.
@@ -270,7 +270,7 @@ public class OverUI : MonoBehaviour {
 			level.text="关卡:"+ZombieQModeManager.curSelectLevel;				
 			
 			if(GameR.gameManager.bWin){
-				float score=(float)player.shoothited/(float)player.shootCount;
+				float score=(float)player.shoothited/player.shootCount;
 				Debug.Log(player.shoothited);
 				Debug.Log(player.shootCount);
 				Debug.Log("score:"+score);
@@ -298,7 +298,7 @@ public class OverUI : MonoBehaviour {
 				
 				if(curStars>stars)
 				{
-					GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel,curStars);;
+					GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,ZombieQModeManager.curSelectLevel,curStars);
 				}
 				
 				// This runs only after the stars are saved under the level just played. It moves
@@ -336,7 +336,7 @@ public class OverUI : MonoBehaviour {
 				level.text="关卡"+HostageRescueModeManager.curSelectLevel;				
 				
 				if(GameR.gameManager.bWin){
-					float score=(float)player2.shoothited/(float)player2.shootCount;
+					float score=(float)player2.shoothited/player2.shootCount;
 					Debug.Log(player2.shoothited);
 					Debug.Log(player2.shootCount);
 					Debug.Log("score:"+score);
@@ -363,7 +363,7 @@ public class OverUI : MonoBehaviour {
 					int stars=GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel);
 					if(curStars>stars)
 					{
-						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel,curStars);;
+						GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,HostageRescueModeManager.curSelectLevel,curStars);
 					}
 					
 					HostageRescueModeManager.curSelectLevel++;
@@ -385,7 +385,7 @@ public class OverUI : MonoBehaviour {
 					level.text="关卡"+BreakBombModeManager.curSelectLevel;				
 					
 					if(GameR.gameManager.bWin){
-						float score=(float)player3.shoothited/(float)player3.shootCount;
+						float score=(float)player3.shoothited/player3.shootCount;
 						Debug.Log(player3.shoothited);
 						Debug.Log(player3.shootCount);
 						Debug.Log("score:"+score);
@@ -407,10 +407,10 @@ public class OverUI : MonoBehaviour {
 							Invoke("ShowCBtn" ,2f);
 						}			
 						
-						int stars=GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel);;
+						int stars=GameR.modeManager.getStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel);
 						if(curStars>stars)
 						{
-							GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel,curStars);;
+							GameR.modeManager.setStars(GameR.modeManager.curMode,GameR.mapManager.curMapIndex-1,BreakBombModeManager.curSelectLevel,curStars);
 						}
 						BreakBombModeManager.curSelectLevel++;
 					}else{
@@ -566,16 +566,16 @@ public class OverUI : MonoBehaviour {
 		qOver.transform.Find("bottom/RankBtn").transform.localScale=Vector3.zero;	
 		qOver.transform.Find("bottom/Slider/Label").GetComponent<UILabel>().text="加载中";	
 		
-		Transform OverUI=qOver.transform;
+		Transform overPanel=qOver.transform;
 		
-		OverUI.Find("center/GameObject/HeadShot/HeadShot").GetComponent<UILabel>().text="爆头次数：";
-		OverUI.Find("center/GameObject/killed/Killed").GetComponent<UILabel>().text="击毙：";
-		OverUI.Find("center/GameObject/time/HeadShot").GetComponent<UILabel>().text="时间：";
-		OverUI.Find("center/GameObject/Reward/Label").GetComponent<UILabel>().text="奖励：";
-		OverUI.Find("center/GameObject/level/HeadShot").GetComponent<UILabel>().text="时间";
-		OverUI.Find("WatchVideo/Label").GetComponent<UILabel>().text="获得\n免费金币";
+		overPanel.Find("center/GameObject/HeadShot/HeadShot").GetComponent<UILabel>().text="爆头次数：";
+		overPanel.Find("center/GameObject/killed/Killed").GetComponent<UILabel>().text="击毙：";
+		overPanel.Find("center/GameObject/time/HeadShot").GetComponent<UILabel>().text="时间：";
+		overPanel.Find("center/GameObject/Reward/Label").GetComponent<UILabel>().text="奖励：";
+		overPanel.Find("center/GameObject/level/HeadShot").GetComponent<UILabel>().text="时间";
+		overPanel.Find("WatchVideo/Label").GetComponent<UILabel>().text="获得\n免费金币";
 		//游戏推广
-		OverUI.Find("Game1").localScale=Vector3.zero;
+		overPanel.Find("Game1").localScale=Vector3.zero;
 		
 	}
 	
@@ -618,16 +618,16 @@ public class OverUI : MonoBehaviour {
 		father.transform.Find("DTPanel/Wave/Label").GetComponent<UILabel>().text="波";	
 	}
 	
-	//遍历对比英文3.10
+	//遍历对比英文
 	private IEnumerator OnShowALL()
 	{
 		// The two-second wait gives the Play panel time to be built before it is listed.
-		Transform O1=qOver.transform.parent;
+		Transform root=qOver.transform.parent;
 		
 		yield return new WaitForSeconds(2);
 		
-		OnShowChild(O1.Find("Play"));
-		OnShowText(O1.Find("Play"));
+		OnShowChild(root.Find("Play"));
+		OnShowText(root.Find("Play"));
 	}
 	/// <summary>
 	/// This walks every level of the tree and activates every child.
@@ -644,15 +644,14 @@ public class OverUI : MonoBehaviour {
 	
 	private void OnShowText(Transform parent)
 	{
-		UILabel[] OLabel=parent.transform.GetComponentsInChildren<UILabel>();
+		UILabel[] labels=parent.transform.GetComponentsInChildren<UILabel>();
 		
-		for (int x=0;x<OLabel.Length;x++)
+		for (int x=0;x<labels.Length;x++)
 		{
-			Debug.Log("字体父对象的名字是："+OLabel[x].transform.parent.name+"字体的名字是："+OLabel[x].transform.name+"字体是"+ OLabel[x].text);
+			Debug.Log("字体父对象的名字是："+labels[x].transform.parent.name+"字体的名字是："+labels[x].transform.name+"字体是"+ labels[x].text);
 		}
 	}
 	
-	//查找预设对象上挂载的所有组件 3.11
 	public void ForeachAllComponent( Transform obj )
 	{
 		//查找预设对象上挂载的所有组件
@@ -664,7 +663,6 @@ public class OverUI : MonoBehaviour {
 		}
 	}
 
-	//3.11 翻译3
 	private void OnChinesizationPlayPanel()
 	{
 		Component father= qOver.transform.parent;
