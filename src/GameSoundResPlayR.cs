@@ -19,7 +19,7 @@ public class GameSoundResPlayR : MonoBehaviour {
     public AudioClip m4clipout;
     public AudioClip ak47Shoot;
     public AudioClip ak47Clipin;
-    public AudioClip ak37Clipout;
+    public AudioClip ak47Clipout;
     private AudioSource commonAudio;
     private AudioSource commonAudio2;
     public static GameSoundResPlayR gameSoundResPlayR;

@@ -15,7 +15,7 @@ public class GangsterSoundControllerNew : MonoBehaviour
 
     AudioClip ak47ShootClip;
     AudioClip ak47ClipinClip;
-    AudioClip ak37ClipoutClip;
+    AudioClip ak47ClipoutClip;
     float dieVolume = 1.0f;
     int st = 1;
     int index = 0;
@@ -44,7 +44,7 @@ public class GangsterSoundControllerNew : MonoBehaviour
 
         ak47ShootClip = res.ak47Shoot;
         ak47ClipinClip = res.ak47Clipin;
-        ak37ClipoutClip = res.ak37Clipout;
+        ak47ClipoutClip = res.ak47Clipout;
     }
     void Update()
     {
@@ -90,7 +90,7 @@ public class GangsterSoundControllerNew : MonoBehaviour
     {
         if (!GameR.bSound)
             return;
-        gAudio.clip = ak37ClipoutClip;
+        gAudio.clip = ak47ClipoutClip;
         gAudio.Play();
         Invoke("AK47ClipInSound", 1.6f);
     }

@@ -112,7 +112,7 @@ public class PlayUI : MonoBehaviour {
         SSColor2(eggSS, GameR.propManager.getDecoy().getCount());
 
         // Slot 8 is the grenade slot, so the grenade count blinks in place of the clip count.
-        if (PlayerRManager.player.curSelectedGun == 8)
+        if (PlayerRManager.player.curSelectedGun == (int)GUNS.Bomb)
         {
             SSColor(gSS, GameR.propManager.getCurSelectedGrenades().getCount());
         }else
@@ -250,7 +250,7 @@ public class PlayUI : MonoBehaviour {
         }
 
         // In the grenade slot the ammo label shows 0 in place of bullets and clips.
-        if (GameR.weaponManager.getCurSelectedGun() == 8)
+        if (GameR.weaponManager.getCurSelectedGun() == (int)GUNS.Bomb)
         {
             gunClip.text = string.Empty + 0;
         }else
@@ -360,7 +360,7 @@ public class PlayUI : MonoBehaviour {
         }
         else if ("ClipCount".Equals(btnName))
         {
-            if (GameR.weaponManager.getCurSelectedGun() != 8)
+            if (GameR.weaponManager.getCurSelectedGun() != (int)GUNS.Bomb)
             {
                 WeaponR wr = GameR.weaponManager.GetCurSelectWeapon();
                 int price = wr.getClipPrice();
@@ -423,9 +423,9 @@ public class PlayUI : MonoBehaviour {
         }
         else if ("GenageBtn".Equals(btnName))
         {
-            if (GameR.weaponManager.getCurSelectedGun() != 8)
+            if (GameR.weaponManager.getCurSelectedGun() != (int)GUNS.Bomb)
             {
-                GameR.weaponManager.SwitchWeapon(8);
+                GameR.weaponManager.SwitchWeapon((int)GUNS.Bomb);
                 updatePlayData();
             }
             else

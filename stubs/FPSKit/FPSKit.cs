@@ -57,7 +57,7 @@ public class WeaponBehavior : MonoBehaviour
 		if (!FireBtnClick.bPressedFireBtn || Time.time - lastShot < fireRate)
 			return;
 		lastShot = Time.time;
-		if (GameR.weaponManager.getCurSelectedGun() == 8)
+		if (GameR.weaponManager.getCurSelectedGun() == (int)GUNS.Bomb)
 			Throw(cam);
 		else if (GameR.weaponManager.GetCurSelectWeapon().bullets > 0)
 			Fire(GameR.weaponManager.GetCurSelectWeapon(), cam);
