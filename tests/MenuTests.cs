@@ -1,4 +1,4 @@
-// The menu scene's jobs (shared/jobs.md M1 to M14), each from the start.
+// The menu scene's jobs, each from the start.
 using UnityEngine;
 using Xunit;
 

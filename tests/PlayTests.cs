@@ -1,4 +1,4 @@
-// The gameplay scene's jobs (shared/jobs.md P1 to P15), each from the start, and the rules they rest on.
+// The gameplay scene's jobs, each from the start, and the rules they rest on.
 using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
