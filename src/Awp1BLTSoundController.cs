@@ -25,7 +25,6 @@ public class Awp1BLTSoundController : MonoBehaviour
         gunAudio2.playOnAwake = false;
         gunAudio2.clip = Shoot;
         gunAudio2.volume = 1.0f;
-        gunAudio2.clip = Shoot;
     }
 	void Update () 
     {

@@ -28,9 +28,9 @@ public class Bomb : MonoBehaviour {
 			Instantiate(bombBz, transform.position, Quaternion.identity);
 			bDestroyed = true;
 			
-			GameObject[] gangters = GameObject.FindGameObjectsWithTag("Gangsters");
+			GameObject[] gangsters = GameObject.FindGameObjectsWithTag("Gangsters");
 			
-			ApplyDamageObjs(gangters);
+			ApplyDamageObjs(gangsters);
 			
 			GameObject[] zbs = GameObject.FindGameObjectsWithTag("Zombie");	
 			

@@ -31,13 +31,13 @@ public class TJWpUI : MonoBehaviour {
     /// </summary>
     public void TJWpBtnResponse()
     {
-        string tmpstr = BtnClick.btnname;
+        string btnName = BtnClick.btnname;
 
-        if ("OK".Equals(tmpstr))
+        if ("OK".Equals(btnName))
         {
             CloseRecommandUI();
         }
-        else if ("Unlock".Equals(tmpstr))
+        else if ("Unlock".Equals(btnName))
         {
             // A null pay item name marks a weapon bought with coins; only then is the coin
             // purchase tried.
@@ -72,7 +72,6 @@ public class TJWpUI : MonoBehaviour {
         gunName.text = ChangeWeaponName(wepr.name);
         gunSprite.spriteName = wepr.spriteName;
         gunName.transform.parent.gameObject.SetActive(true);
-        GameR.weaponManager.getPayItemName((GUNS)curTjWeapon);
             gunSprite.width = (int)(wpScaleX * gunSprite.atlas.GetSprite(gunSprite.spriteName).width);
             gunSprite.height = (int)(wpScaleY * gunSprite.atlas.GetSprite(gunSprite.spriteName).height);
 
