@@ -290,14 +290,14 @@ public class ZombieQ : RoleImp {
 			return;
 		}		
 
-			bool towardedPlayer = TowardTarget(Egg.eggTran);
+			bool towardedEgg = TowardTarget(Egg.eggTran);
 				
             
 			if (NearTarget(Egg.eggTran))
 			{						
 				
 				
-				if (towardedPlayer )
+				if (towardedEgg )
 				{
 					if (beginAttackTime == 0f)
 					{

@@ -12,7 +12,7 @@ public class ZombieQAnim : MonoBehaviour {
 
 	float shootTime;
 
-	string preAimName = string.Empty;
+	string preAnimName = string.Empty;
 	
 	bool bHited;
 	
@@ -70,7 +70,7 @@ public class ZombieQAnim : MonoBehaviour {
 		else if(animName.StartsWith("death"))
 		{	
 
-			if (!animName.Equals(preAimName))
+			if (!animName.Equals(preAnimName))
 			{								
 				GetComponent<Animation>().CrossFade(animName);
 				
@@ -82,7 +82,7 @@ public class ZombieQAnim : MonoBehaviour {
 		{
 			// An attack is restarted, and damage dealt, only on a new clip or once the last one
 			// ended, so damage follows the clip length and not the frame rate.
-			if (!animName.Equals(preAimName)
+			if (!animName.Equals(preAnimName)
 				|| ! GetComponent<Animation>().isPlaying)
 			{
 				if (zombieQ.roleState == RoleState.Fighting)
@@ -105,7 +105,7 @@ public class ZombieQAnim : MonoBehaviour {
 				fTime = Time.time;
 			}
 		}
-		else if (!animName.Equals(preAimName)
+		else if (!animName.Equals(preAnimName)
 			|| ! GetComponent<Animation>().isPlaying)
 		{
 			Debug.Log(gameObject.name +", "+ animName);		
@@ -115,7 +115,7 @@ public class ZombieQAnim : MonoBehaviour {
 		}
 
 			// Updated even while requests are rejected, unless bHited returned early.
-			preAimName = animName;
+			preAnimName = animName;
 			
 
 	}
