@@ -254,7 +254,7 @@ public class MenuTests : GameTest
 		Assert.Equal(80, Find("Recommand/SubGun").GetComponent<UISprite>().width);
 		Touch("Recommand/Gun/UnlockGold");
 		Assert.Equal(2000, Player.coins);
-		Assert.Equal(1, GameR.weaponManager.getCurSelectedMainGun());
+		Assert.Equal((int)GUNS.P90, GameR.weaponManager.getCurSelectedMainGun());
 		Assert.Equal("卡宾枪", Text("Recommand/Gun/Name"));
 		Touch("Item3/Add");
 		Assert.Equal(GameState.EQUIP, GameR.gameState);
@@ -275,7 +275,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void AWeaponSoldForMoneyIsOfferedWithoutACoinAndNotSoldForCoins()
 	{
-		for (int i = 0; i < 8; i++)
+		for (int i = 0; i < (int)GUNS.Bomb; i++)
 			if (i != (int)GUNS.Barrett)
 				GameR.weaponManager.GetWeapon(i).setActive(true);
 		ToHub();
@@ -305,10 +305,10 @@ public class MenuTests : GameTest
 		Touch("WeaponW2");
 		Assert.Equal(2000, Player.coins);
 		Touch("WeaponW6");
-		Assert.Equal(new[] { 1, 5, 5 }, new[] { GameR.weaponManager.getCurSelectedMainGun(), GameR.weaponManager.getCurSelectedSubGun(), GameR.weaponManager.getCurSelectedGun() });
+		Assert.Equal(new[] { (int)GUNS.P90, (int)GUNS.Mac10, (int)GUNS.Mac10 }, new[] { GameR.weaponManager.getCurSelectedMainGun(), GameR.weaponManager.getCurSelectedSubGun(), GameR.weaponManager.getCurSelectedGun() });
 		Assert.Equal(0, Player.coins);
 		Touch("WeaponW4");
-		Assert.False(GameR.weaponManager.GetWeapon(3).bActive);
+		Assert.False(GameR.weaponManager.GetWeapon((int)GUNS.AWP).bActive);
 		Assert.Equal(GameState.SHOPCOINS, GameR.gameState);
 	}
 

@@ -55,7 +55,7 @@ public class PlayTests : GameTest
 		Touch("Play/SwitchBtn");
 		Assert.Equal((int)GUNS.Galil, Player.curSelectedGun);
 		Touch("Play/ClipCount");
-		Assert.Equal(10, GameR.weaponManager.GetWeapon(0).clips);
+		Assert.Equal(10, GameR.weaponManager.GetWeapon((int)GUNS.Galil).clips);
 		Assert.Equal(4500, Player.coins);
 		Touch("Play/Jump");
 		Host.Step();
@@ -63,7 +63,7 @@ public class PlayTests : GameTest
 		Touch("Play/Crouch");
 		Assert.Equal(0.1f, Find("Main Camera").transform.localPosition.y, 3);
 		Touch("Play/GenageBtn");
-		Assert.Equal(8, Player.curSelectedGun);
+		Assert.Equal((int)GUNS.Bomb, Player.curSelectedGun);
 		Assert.True(Shown("Weapons/Bomb"));
 		Touch("Play/GenageBtn");
 		Assert.Equal(8, GameR.propManager.getCurSelectedGrenades().count);
@@ -144,7 +144,7 @@ public class PlayTests : GameTest
 		ZombieQ role = zombie.GetComponent<ZombieQ>();
 		Shoot(zombie, 0.1f);
 		Assert.Equal(RoleState.Hited, role.roleState);
-		Assert.Equal(new[] { 34, 1, 1 }, new[] { GameR.weaponManager.GetWeapon(0).bullets, Player.shootCount, Player.shoothited });
+		Assert.Equal(new[] { 34, 1, 1 }, new[] { GameR.weaponManager.GetWeapon((int)GUNS.Galil).bullets, Player.shootCount, Player.shoothited });
 		Assert.Equal(75f, role.blood);
 		Assert.Equal("Shoot", Clip("Weapons/Galil"));
 		Assert.True(GamePlayR.gameRes.fireEffect.isPlaying);
@@ -155,7 +155,7 @@ public class PlayTests : GameTest
 		Assert.Equal(25f, role.blood);
 		Touch("Play/ReloadBtn");
 		Host.Step();
-		Assert.Equal(new[] { 35, 4 }, new[] { GameR.weaponManager.GetWeapon(0).bullets, GameR.weaponManager.GetWeapon(0).clips });
+		Assert.Equal(new[] { 35, 4 }, new[] { GameR.weaponManager.GetWeapon((int)GUNS.Galil).bullets, GameR.weaponManager.GetWeapon((int)GUNS.Galil).clips });
 		Assert.Equal("clipout", Clip("Weapons/Galil"));
 		Wait(1.7f);
 		Assert.Equal("clipin", Clip("Weapons/Galil"));
@@ -482,7 +482,6 @@ public class PlayTests : GameTest
 	[Fact]
 	public void OverlayFlipsTheWaveWarnsOfBossesRaisesCoinsAndShowsTheResult()
 	{
-		ZombieQModeManager.curSelectLevel = 2;
 		GameR.modeManager.SetZombieModeLevel(2);
 		PlayRound("ZombieMode");
 		UILabel wave = Find("DTPanel/Wave").GetComponent<UILabel>();
