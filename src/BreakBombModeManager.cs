@@ -29,7 +29,7 @@ public class BreakBombModeManager : TimedModeManager {
         int[] level = ModeManager.getLevel(curSelectLevel);
         needBreakBombCount = level[5];
         timeLimit = level[6];
-        killedCount = gangstersCount = headshots = hasBreakedBombCount = 0;
+        killedCount = headshots = hasBreakedBombCount = 0;
         playTime = Time.time;
         for (int i = 0; i < needBreakBombCount; i++)
         {

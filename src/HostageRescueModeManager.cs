@@ -29,7 +29,7 @@ public class HostageRescueModeManager : TimedModeManager {
         int[] level = ModeManager.getLevel(curSelectLevel);
         needRescueHostageCount = level[4];
         timeLimit = level[6];
-        killedCount = gangstersCount = headshots = hasRescueHostageCount = 0;
+        killedCount = headshots = hasRescueHostageCount = 0;
         playTime = Time.time;
         for (int i = 0; i < needRescueHostageCount; i++)
         {

@@ -11,8 +11,8 @@ public abstract class QTarget : MonoBehaviour {
 
     void Update()
     {
-        Vector3 player = PlayerRManager.player.playerController.transform.position;
-        bool near = GameR.gameState == GameState.START && Vector3.Distance(player, transform.position) <= nearDistance;
+        Vector3 playerPos = PlayerRManager.player.playerController.transform.position;
+        bool near = GameR.gameState == GameState.START && Vector3.Distance(playerPos, transform.position) <= nearDistance;
         if (near != bNear)
         {
             bNear = near;

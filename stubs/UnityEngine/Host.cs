@@ -189,7 +189,7 @@ namespace UnityEngine
 		/// <summary>The object with this name or path ending; an active one whose collider, if any, is on (not a dead enemy) first.</summary>
 		public static GameObject Find(string nameOrPath)
 		{
-			GameObject inactive = null;
+			GameObject fallback = null;
 			foreach (GameObject go in Scene.objects)
 			{
 				string path = PathOf(go);
@@ -198,11 +198,11 @@ namespace UnityEngine
 					Collider collider = go.GetComponent<Collider>();
 					if (go.activeInHierarchy && (collider == null || collider.enabled))
 						return go;
-					if (inactive == null)
-						inactive = go;
+					if (fallback == null)
+						fallback = go;
 				}
 			}
-			return inactive;
+			return fallback;
 		}
 
 		/// <summary>Takes an object out of the scene: an asset that Instantiate copies.</summary>
