@@ -94,8 +94,9 @@ public static class MenuScene
 		}
 
 		GameObject hub = BuildHub(r, atlas, route);
-		hub.GetComponent<WeaponUI>().weaponObj = weaponPanel;
-		hub.GetComponent<WeaponUI>().weapons = weapons;
+		WeaponUI weaponUI = hub.GetComponent<WeaponUI>();
+		weaponUI.weaponObj = weaponPanel;
+		weaponUI.weapons = weapons;
 		store.hub = hub;
 		store.panels = new GameObject[] { store.store, store.level, levelInfo.levelInfoObj, setting.settingUI, weaponPanel, hub,
 			Scenes.Go(p, "Shop"), Scenes.Go(p, "NewPGift"), Scenes.Go(r, "Hub/Mode"), Scenes.Go(r, "Hub/Recommand"), Scenes.Go(r, "Hub/KeFuPanel"),

@@ -26,8 +26,9 @@ public static class PlayScene
 		res.bloodOutEffectRed = Effect("BloodRed", 0.5f);
 		res.bloodOutEffectGreen.AddComponent<Move>().moveSpeed = 1f;
 		res.bloodOutEffectRed.AddComponent<Move>().moveSpeed = 1f;
-		Scenes.Go(g, "Wall").AddComponent<Collider>().radius = 3f;
-		Scenes.Go(g, "Wall").transform.position = new Vector3(0f, 1f, -30f);
+		GameObject wall = Scenes.Go(g, "Wall");
+		wall.AddComponent<Collider>().radius = 3f;
+		wall.transform.position = new Vector3(0f, 1f, -30f);
 
 		gamePlay.playerObj = BuildPlayer();
 		gamePlay.eggPref = Prefab<Egg>("Egg");

@@ -90,7 +90,7 @@ public static class Scenes
 	}
 
 	/// <summary>Every sound field of the component gets blank clips of one second.</summary>
-	public static T Sounds<T>(T component) where T : Component
+	public static void Sounds(Component component)
 	{
 		foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 		{
@@ -99,7 +99,6 @@ public static class Scenes
 			else if (f.FieldType == typeof(AudioClip[]))
 				f.SetValue(component, new AudioClip[] { Clip(f.Name + "1"), Clip(f.Name + "2") });
 		}
-		return component;
 	}
 
 	static AudioClip Clip(string name)

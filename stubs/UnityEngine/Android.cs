@@ -8,7 +8,7 @@ namespace UnityEngine
 	{
 		internal readonly string className;
 
-		public AndroidJavaObject(string className, params object[] args)
+		public AndroidJavaObject(string className)
 		{
 			this.className = className;
 		}

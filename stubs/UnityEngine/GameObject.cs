@@ -95,21 +95,21 @@ namespace UnityEngine
 			return all.Length > 0 ? all[0] : default(T);
 		}
 
-		/// <summary>This object and its children, inactive ones only when asked for.</summary>
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		/// <summary>This object and its active children.</summary>
+		public T[] GetComponentsInChildren<T>()
 		{
 			List<T> found = new List<T>();
-			Collect(this, includeInactive, found);
+			Collect(this, found);
 			return found.ToArray();
 		}
 
-		static void Collect<T>(GameObject go, bool includeInactive, List<T> found)
+		static void Collect<T>(GameObject go, List<T> found)
 		{
-			if (!includeInactive && !go.activeInHierarchy)
+			if (!go.activeInHierarchy)
 				return;
 			found.AddRange(go.GetComponents<T>());
 			foreach (Transform child in go.transform.children)
-				Collect(child.gameObject, includeInactive, found);
+				Collect(child.gameObject, found);
 		}
 
 		public T GetComponentInParent<T>()
@@ -181,7 +181,6 @@ namespace UnityEngine
 		public string tag
 		{
 			get { return go.tag; }
-			set { go.tag = value; }
 		}
 
 		public T GetComponent<T>()
@@ -194,9 +193,9 @@ namespace UnityEngine
 			return go.GetComponents<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		public T[] GetComponentsInChildren<T>()
 		{
-			return go.GetComponentsInChildren<T>(includeInactive);
+			return go.GetComponentsInChildren<T>();
 		}
 
 		public T GetComponentInParent<T>()

@@ -39,7 +39,7 @@ namespace UnityEngine
 		internal static readonly GameObject ground = new GameObject("Ground", false);
 
 		/// <summary>The nearest collider the ray meets; one the ray starts inside is not met.</summary>
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = float.PositiveInfinity)
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit { distance = maxDistance };
 			Vector3 d = direction.normalized;

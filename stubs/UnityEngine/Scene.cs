@@ -242,8 +242,6 @@ namespace UnityEngine
 				return Time.time >= c.resumeTime;
 			if (c.wait is AsyncOperation)
 				return ((AsyncOperation)c.wait).isDone;
-			if (c.wait is Coroutine)
-				return ((Coroutine)c.wait).done;
 			return Time.frameCount >= c.resumeFrame;
 		}
 
